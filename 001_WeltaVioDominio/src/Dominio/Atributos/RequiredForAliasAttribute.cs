@@ -1,0 +1,16 @@
+using System;
+
+namespace WeltaVio.Dominio.Atributos
+{
+    [AttributeUsage(AttributeTargets.All)]
+    public class RequiredForAlias : Attribute
+    {
+
+
+        public override string ToString()
+        {
+            return "RequiredForAlias";
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum IntervaloParcelasEnum
+    {
+        SEMANAL,
+
+        QUINZENAL,
+
+        MENSAL,
+    }
+}

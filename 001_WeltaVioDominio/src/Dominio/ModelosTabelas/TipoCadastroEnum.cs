@@ -1,0 +1,9 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum TipoCadastroEnum
+    {
+        CLIENTE,
+        CONJUGE,
+        DEPENDENTE
+    }
+}

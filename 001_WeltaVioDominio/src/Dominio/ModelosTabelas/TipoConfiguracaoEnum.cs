@@ -1,0 +1,11 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum TipoConfiguracaoEnum : int
+    {
+        Nfe,
+        Impressora,
+      
+
+
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using WeltaVio.Dominio.ModelosTabelas;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using WeltaVio.Dominio.Util.Attributes;
+
+namespace WeltaVio.Dominio.Relatorios
+{
+    [DisplayName]
+    [ClasseTabela("Relatório de histórico de entradas")]
+    public class ViewEntradasReport
+    {
+        [DisplayName("id_drogaria")]
+        public int IdDrogaria { get; set; }
+
+        [DisplayName("id_produto")]
+        public int IdProduto { get; set; }
+
+        [DisplayName("data_entrada_saida")]
+        public DateTime DataEntradaSaida { get; set; }
+
+        [DisplayName("descricao_completa")]
+        public string DescricaoCompleta { get; set; }
+
+        [DisplayName("qtd_unidade")]
+        public int QtdUnidade { get; set; }
+
+        [DisplayName("ean13")]
+        public string Ean13 { get; set; }
+
+        [DisplayName("lote")]
+        public string Lote { get; set; }
+
+        [DisplayName("data_fabricacao")]
+        public DateTime DataFabricacao { get; set; }
+
+        [DisplayName("data_validade")]
+        public DateTime DataValidade { get; set; }
+
+        [DisplayName("preco_unitario")]
+        public decimal PrecoUnitario { get; set; }
+
+        [DisplayName("total_preco_custo")]
+        public decimal TotalPrecoCusto { get; set; }
+
+    }
+}

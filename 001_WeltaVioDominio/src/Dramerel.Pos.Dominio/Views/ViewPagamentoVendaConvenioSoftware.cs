@@ -1,0 +1,65 @@
+using System;
+using WeltaVio.Dominio.ModelosTabelas;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+
+namespace WeltaVio.Dominio.Views
+{
+    [DisplayName]
+    public class ViewPagamentoVendaConvenioSoftware
+    {
+        [DisplayName("id_drogaria")]
+        public int IdDrogaria { get; set; }
+
+        [DisplayName("id_cliente")]
+        public int IdCliente { get; set; }
+
+        [DisplayName("id_origem")]
+        public int IdOrigem { get; set; }
+
+        [DisplayName("id_pagamento_venda_convenio")]
+        public int IdPagamentoVendaConvenio { get; set; }
+
+        [DisplayName("id_empresa")]
+        public int IdEmpresa { get; set; }
+
+        [DisplayName("razao_social")]
+        public string RazaoSocial { get; set; }
+
+        [DisplayName("nome")]
+        public string Nome { get; set; }
+
+        [DisplayName("apelido")]
+        public string Apelido { get; set; }
+
+        [DisplayName("cpf")]
+        public string Cpf { get; set; }
+
+        [DisplayName("rg")]
+        public string Rg { get; set; }
+
+        [DisplayName("data_lancamento")]
+        public DateTime DataLancamento { get; set; }
+
+        [DisplayName("data_vencimento")]
+        public DateTime DataVencimento { get; set; }
+
+        [DisplayName("data_hora_cupom")]
+        public DateTime DataHoraCupom { get; set; }
+
+        [DisplayName("valor")]
+        public decimal Valor { get; set; }
+
+        [DisplayName("coo")]
+        public int Coo { get; set; }
+        
+        [DisplayName("valor_pago")]
+        public decimal ValorPago { get; set; }
+
+        [DisplayName("desconto")]
+        public decimal Desconto { get; set; }
+
+        [DisplayName("descricao_itens")]
+        public string DescricaoItens { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using WeltaVio.Dominio.Util.Valida;
+
+namespace WeltaVio.Dominio.Views
+{
+    public class ViewEstoqueApp : EntidadeView
+    {
+        [DisplayName("id_produto")]
+        [DataMember] public int IdProduto { get; set; }
+
+        [DisplayName("estoque_produto")]
+        [DataMember] public int EstoqueProduto { get; set; }
+
+    }
+}

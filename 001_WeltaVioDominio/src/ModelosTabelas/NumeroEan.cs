@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    [DataContract]
+    [KnownType(typeof(NumeroEan))]
+    public class NumeroEan : Entidade
+    {
+        public string Numero { get; set; }
+    }
+}

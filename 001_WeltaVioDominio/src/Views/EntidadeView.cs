@@ -1,0 +1,10 @@
+using WeltaVio.Dominio.Atributos;
+using WeltaVio.Dominio.Util;
+using System.ComponentModel.DataAnnotations;
+
+namespace WeltaVio.Dominio.Views
+{
+    public class EntidadeView
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using WeltaVio.Dominio.Atributos;
+using WeltaVio.Dominio.Util.Attributes;
+using System.ComponentModel;
+using WeltaVio.Dominio.Util.Valida;
+
+namespace WeltaVio.Dominio.Views
+{
+    [DisplayName]
+    [ClasseTabela("Relação de contas abertas dos clientes para matriz/filial")]
+    public class ViewClientesComDividaSoftwareMF : ViewClientesComDividaSoftware
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using WeltaVio.Dominio.Atributos;
+using WeltaVio.Dominio.Util.Attributes;
+using System.ComponentModel;
+using WeltaVio.Dominio.Util.Valida;
+
+namespace WeltaVio.Dominio.Views
+{
+    [DisplayName]
+    [ClasseTabela("Detalhamento das contas do cliente para matriz/filial")]
+    public class ViewContasClienteSoftwareMF : ViewContasClienteSoftware
+    {
+    }
+}

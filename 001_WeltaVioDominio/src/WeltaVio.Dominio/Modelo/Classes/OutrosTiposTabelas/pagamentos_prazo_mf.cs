@@ -1,0 +1,10 @@
+using System.ComponentModel;
+namespace WeltaVio.Dominio.Views
+{
+    [DisplayName]
+
+    public class ViewPagamentoVendaPrazoSoftwareMF : ViewPagamentoVendaPrazoSoftware
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum ConselhoRegionalEnum
+    {
+        CRM,
+        CRMV,
+        CRO,
+        CRF,
+        RMS
+    }
+}

@@ -1,0 +1,8 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum EnumAmbiente
+    {
+        Homologação,
+        Produção
+    }
+}

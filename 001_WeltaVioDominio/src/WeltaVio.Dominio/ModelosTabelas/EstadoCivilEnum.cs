@@ -1,0 +1,10 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum EstadoCivilEnum
+    {
+        SOLTEIRO,
+        CASADO,
+        VIÚVO,
+        DIVORCIADO
+    }
+}

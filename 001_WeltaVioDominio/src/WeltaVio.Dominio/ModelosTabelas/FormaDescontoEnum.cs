@@ -1,0 +1,12 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum FormaDescontoEnum
+    {
+
+        Cashback,
+
+        Desconto,
+
+        PromocaoProduto
+    }
+}

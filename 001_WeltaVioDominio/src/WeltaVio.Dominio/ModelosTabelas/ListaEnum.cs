@@ -1,0 +1,10 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum ListaEnum
+    {
+        NEGATIVA,
+        POSITIVA,
+        NEUTRA,
+        LIBERADA
+    }
+}

@@ -1,0 +1,14 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum MeioPagamentoEnum
+    {
+        BOLETO,
+        CARTAOCREDITO,
+        CARTAODEBITO,
+        CHEQUE,
+        DINHEIRO,
+        POS,
+        POS_CREDITO,
+        PIX
+    }
+}

@@ -1,0 +1,11 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum ModeloCupomEnum
+    {
+        CupomFiscal,
+        Modelo2,
+        Nfce,
+        EmprestimoProdutos,
+        Orcamento
+    }
+}

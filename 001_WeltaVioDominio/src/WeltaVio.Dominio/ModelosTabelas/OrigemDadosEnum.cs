@@ -1,0 +1,9 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum OrigemDadosEnum
+    {
+        EntradaManual,
+        Nfe,
+        Inventario
+    }
+}

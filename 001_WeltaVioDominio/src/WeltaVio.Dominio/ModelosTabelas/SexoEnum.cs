@@ -1,0 +1,9 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum SexoEnum
+    {
+        M,
+        F,
+        O
+    }
+}

@@ -1,0 +1,12 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum SituacaoTributariaEnum
+    {
+        I,
+        N,
+        F,
+        T
+        ,
+        S
+    }
+}

@@ -1,0 +1,15 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum StatusEntregaEnum
+    {
+        AEntregar,
+
+        SaiuParaEntrega,
+
+        Atrasado,
+
+        Entregue,
+
+        Cancelado
+    }
+}

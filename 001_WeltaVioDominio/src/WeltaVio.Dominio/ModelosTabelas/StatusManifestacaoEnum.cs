@@ -1,0 +1,10 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum StatusManifestacaoEnum
+    {
+        Autorizado,
+        AguardandoConfirmacao,
+        ConfirmacaoCiencia,
+        Pronto
+    }
+}

@@ -1,0 +1,12 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum StatusPedidoEnum
+    {
+        AguardandoConfirmacao,
+        Confirmado,
+        Faturado,
+        Enviado,
+        Cancelado,
+        Entregue
+    }
+}

@@ -1,0 +1,9 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum TipoContaFinanceiroEnum : int
+    {
+        Suprimento,
+        Sangria,
+        FechamentoCaixa
+    }
+}

@@ -1,0 +1,10 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+   public enum TipoPromocaoEnum
+   {
+       AVISTA,
+       CONVENIADO,
+       PRAZO,
+       TODOS
+   }
+}

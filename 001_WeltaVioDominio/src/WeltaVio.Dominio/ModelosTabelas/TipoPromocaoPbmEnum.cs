@@ -1,0 +1,13 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum TipoPromocaoPbmEnum
+    {
+        PercentualFixo,
+        ValorFixo,
+        Progressivo,
+        PorRegiao,
+        PorQuantidade,
+        PercentualIntervalo,
+        Consultar
+    }
+}

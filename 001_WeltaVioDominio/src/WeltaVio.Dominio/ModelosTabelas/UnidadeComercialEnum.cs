@@ -1,0 +1,8 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum UnidadeIdadeEnum
+    {
+        Anos,
+        Meses,
+    }
+}

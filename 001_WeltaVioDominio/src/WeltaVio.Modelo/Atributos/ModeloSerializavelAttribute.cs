@@ -1,0 +1,15 @@
+using System;
+
+namespace WeltaVio.Dominio.Atributos
+{
+    [AttributeUsage(AttributeTargets.All)]
+    public class ModeloSerializavelAttribute : Attribute
+    {
+        public override string ToString()
+        {
+            return "T";
+
+        }
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace WeltaVio.Dominio.Relatorios
+{
+    public class ViewVendasProdutosMaisVendidosReport : ViewVendasReport
+    {
+    }
+}

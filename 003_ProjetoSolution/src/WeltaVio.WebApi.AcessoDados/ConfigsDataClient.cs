@@ -1,0 +1,30 @@
+using System;
+using WeltaVio.Dominio.ModelosTabelas;
+
+
+namespace WeltaVio.WebApi.AcessoDados
+{
+    public class ConfigsDataClient
+    {
+        private string _url;
+
+        public ConfigsDataClient(string url)
+        {
+            this._url = url;
+        }
+
+        public string GetConfiguracoesPorWebService(string cnpj)
+        {
+            try
+            {
+                string url = "http://" + _url+ "/clientesweltavioRESTful/serviceconfiguracoesrestful.svc";
+                string retorno = RequestClass.RequestWcfRest(url, "FindFirstWithFilter", "Cnpj = " + cnpj, 30);
+                return retorno;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+    }
+}
