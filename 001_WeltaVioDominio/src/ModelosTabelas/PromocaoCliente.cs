@@ -24,12 +24,12 @@ namespace WeltaVio.Dominio.ModelosTabelas
         public decimal PercentualFixo { get; set; }
         [DataGridHeader("Tipo venda", 100)]
         [DataMember]
-        public Atributos.TipoPromocaoEnum TipoPromocao { get; set; }
+        public TipoPromocaoEnum TipoPromocao { get; set; }
         [DataMember]
         [Validavel]
         public int DiasDescontoProgressivo { get; set; }
         [DataMember]
-        public Atributos.FormaDescontoEnum FormaDesconto { get; set; }
+        public FormaDescontoEnum FormaDesconto { get; set; }
         [DataMember]
         [Validavel]
         public int DiasValidadeCashback { get; set; }
@@ -71,13 +71,13 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 case "ValorMinimoDaVenda":
                     break;
                 case "PercentualFixo":
-                    if (FormaDesconto == Atributos.FormaDescontoEnum.Desconto && !FaixasPromocaoCliente.Any())
+                    if (FormaDesconto == FormaDescontoEnum.Desconto && !FaixasPromocaoCliente.Any())
                         mensagemErro = Validadores.ValorMaiorQueZeroValido(PercentualFixo);
                     break;
                 case "TipoPromocao":
                     break;
                 case "DiasDescontoProgressivo":
-                    if (FormaDesconto == Atributos.FormaDescontoEnum.Desconto && FaixasPromocaoCliente.Any())
+                    if (FormaDesconto == FormaDescontoEnum.Desconto && FaixasPromocaoCliente.Any())
                         mensagemErro = Validadores.ValorMaiorQueZeroValido(DiasDescontoProgressivo);
                     break;
                 case "DiasValidadeCashback":

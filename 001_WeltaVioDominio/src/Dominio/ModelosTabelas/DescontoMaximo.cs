@@ -127,7 +127,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     result = Validadores.Objeto(DrogariaId);
                     break;
                 default:
-                    if (Util.XmlHandlerClass.GetValor("ShowDataError") == "true")
+                    if (XmlHandlerClass.GetValor("ShowDataError") == "true")
                         Debug.Fail("Unexpected property being validated on Model: " + propertyName);
                     break;
             }

@@ -61,7 +61,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 case "Multa":
                     break;
                 default:
-                    if (Util.XmlHandlerClass.GetValor("ShowDataError") == "true")
+                    if (XmlHandlerClass.GetValor("ShowDataError") == "true")
                         Debug.Fail("Unexpected property being validated on Model: " + propertyName);
                     break;
             }

@@ -113,7 +113,7 @@ namespace WeltaVio.Dominio.ModelosTabelas {
                 case "DrogariaFk":
                     break;
                 default:
-                    if (ModelosTabelas.XmlHandlerClass.GetValor("ShowDataError") == "true")
+                    if (XmlHandlerClass.GetValor("ShowDataError") == "true")
                         Debug.Fail("Unexpected property being validated on Model: " + propertyName);
                     break;
             }

@@ -1,20 +1,27 @@
 using System;
+using WeltaVio.Dominio.Atributos;
 
-namespace WeltaVio.Dominio.Atributos
+namespace WeltaVio.Dominio
 {
     [AttributeUsage(AttributeTargets.All)]
-    public class FiltroBusca : Attribute
+    public class FiltroBuscaAttribute : Attribute
     {
         private int _order;
         private string[] _replaces;
         private string _dbName;
+        private TiposFiltro _tipoFiltro;
 
-        public FiltroBusca(int order)
+        public FiltroBuscaAttribute(int posicionamentoBusca)
         {
-            _order = order;
+            _order = posicionamentoBusca;
         }
 
-        public FiltroBusca(int order, string[] replaces, string dbName)
+        public FiltroBuscaAttribute(TiposFiltro tipoFiltro)
+        {
+            _tipoFiltro = tipoFiltro;
+        }
+
+        public FiltroBuscaAttribute(int order, string[] replaces, string dbName)
         {
             _order = order;
             _replaces = replaces;

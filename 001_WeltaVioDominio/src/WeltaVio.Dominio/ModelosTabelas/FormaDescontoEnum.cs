@@ -7,6 +7,10 @@ namespace WeltaVio.Dominio.ModelosTabelas
 
         Desconto,
 
-        PromocaoProduto
+        PromocaoProduto,
+
+        Fidelidade,
+
+        ProdutoCategoriaTipo
     }
 }

@@ -6,6 +6,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         ATIVO,
         BLOQUEADO,
         INATIVO,
-        FILIAL_ATIVA
+        FILIAL_ATIVA,
+        Desativado
     }
 }

@@ -5,6 +5,10 @@ namespace WeltaVio.Dominio.ModelosTabelas
        AVISTA,
        CONVENIADO,
        PRAZO,
-       TODOS
+       TODOS,
+       ParaQualquerAtendimento,
+       ApenasParaAtendimento,
+       ApenasParaDelivery_Televenda_WebEcommerce,
+       ApenasParaFuncionariosEmpresaTeleAtendimento
    }
 }

@@ -11,6 +11,16 @@ namespace WeltaVio.Dominio.ModelosTabelas
         PROMOCAO_ANIVERSARIO,
         PROMOCAO_DIAMAES,
         PROMOCAO_DIAPAIS,
-        PROMOCAO_NATAL
+        PROMOCAO_NATAL,
+        Balcão,
+        Entrega,
+        Symplus,
+        Super_Vendedor_Comissão,
+        SelfCheckout,
+        SelfCheckoutMobile,
+        Delivery,
+        E_Commerce,
+        Televendas,
+        AVISTA_NFCeOffline
     }
 }

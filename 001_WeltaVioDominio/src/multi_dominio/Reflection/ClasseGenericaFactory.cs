@@ -41,7 +41,7 @@ namespace WeltaVio.Dominio.Reflection
         /// <param name="nomeMetodo">Nome do método a ser invocado via Reflection</param>
         /// <param name="parametrosMetodos">Parametros a serem passados ao método invocado</param>
         /// <returns></returns>
-        public object InvocarMetodoClasseGenerica(string tipoClasseGenericaAssemblyName, string classeGenericaAssemblyName, string nomeMetodo, object[] parametrosMetodos)
+        public object InvocarMetodoClasseGenerica(string tipoClasseGenericaAssemblyName, string classeGenericaAssemblyName, string nomeMetodo, object[] parametrosMetodos = null)
         {
             var classeGenericaFechada = GetClasseGenericaFechada(tipoClasseGenericaAssemblyName, classeGenericaAssemblyName);
 

@@ -10,13 +10,13 @@ namespace WeltaVio.Wcf.Dominio.Util
         public string Cor { get; private set; }
         public string Tags { get; private set; }
 
-        public PropriedadeAtivaAttribute(int ordem, string display, string descricao, string cor, string tags)
+        public PropriedadeAtivaAttribute(int status, string caption, string tooltip, string hexaColor, string keywords)
         {
-            Ordem = ordem;
-            Display = display;
-            Descricao = descricao;
-            Cor = cor;
-            Tags = tags;
+            Ordem = status;
+            Display = caption;
+            Descricao = tooltip;
+            Cor = hexaColor;
+            Tags = keywords;
         }
     }
 }

@@ -108,6 +108,8 @@ namespace WeltaVio.Dominio.ModelosTabelas
 
         [DataMember] public bool PromoCliente { get; set; }
 
+        [DataMember] public SituacaoEnum Situacao { get; set; }
+
         public string DescricaoCompleta
         {
             get

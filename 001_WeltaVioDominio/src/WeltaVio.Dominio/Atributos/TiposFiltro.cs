@@ -1,0 +1,7 @@
+namespace WeltaVio.Dominio.Atributos
+{
+    public enum TiposFiltro
+    {
+        InnerSearch
+    }
+}

@@ -1,0 +1,7 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum StatusCaixa
+    {
+        Aberto = StatusCaixaEnum.ABERTO
+    }
+}

@@ -1,0 +1,8 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum StatusLancamento
+    {
+        Normal,
+        QuitacaoParcial
+    }
+}

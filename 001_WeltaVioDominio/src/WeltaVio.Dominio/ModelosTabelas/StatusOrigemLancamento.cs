@@ -1,0 +1,7 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum StatusOrigemLancamento
+    {
+        PendenciaRecebimento = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace WeltaVio.Dominio.ModelosTabelas
+{
+    public enum TipoOrigemLancamento
+    {
+        Entrada,
+        Saida
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace WeltaVio.Dominio.Views
+{
+    [DisplayName]
+    public class ViewClientesComDividaSoftware : EntidadeView
+    {
+    }
+}
