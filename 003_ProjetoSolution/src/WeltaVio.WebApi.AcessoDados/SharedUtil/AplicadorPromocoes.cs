@@ -448,6 +448,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                             SendEvent(_descontoCliente, _totalComDescontoCliente);
                             atualizaValoresProdutos();
                         }
+                        promoAplicada = promoSelecionada;
                     }
                 }
             }
@@ -464,6 +465,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                     _descontoCliente =
                         $"{Math.Round(promocaoCliente.PercentualFixo, 2, MidpointRounding.ToEven)}%";
                     SendEvent(_descontoCliente, _totalComDescontoCliente);
+                    promoAplicada = promocaoCliente.PercentualFixo > 0;
                 }
 
                 decimal porcentagem = promocaoCliente.PercentualFixo;
@@ -1165,7 +1167,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                         }
 
                         descProm = item.Preco - resultado;
-                        porcProm = Math.Round((resultado * 100) / item.Preco, 2, MidpointRounding.ToEven);
+                        porcProm = Math.Round(100 - (resultado * 100) / item.Preco, 2, MidpointRounding.ToEven);
                     }
 
                     else
