@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using WeltaVio.Dominio.ModelosTabelas;
 using WeltaVio.Dominio.Util.Resources;
@@ -20,6 +21,34 @@ namespace WeltaVio.Tests
             Assert.Equal("CPF inválido.", funcionario["Cpf"]);
             ((Funcionario)funcionario).Cpf = "529.982.247-25";
             Assert.Equal(ImagesResource.AcceptSource, funcionario["Cpf"]);
+        }
+
+        [Fact]
+        public void ValidatedProperties_VemDoAtributoValidavel()
+        {
+            Assert.Equal(new List<string> { "CodigoBanco", "NomeFantasia" }, new Banco().ValidatedProperties);
+
+            // Produto soma às suas as propriedades validáveis de DadosProduto e o código de barras.
+            var produto = new Produto().ValidatedProperties;
+            Assert.Contains("DescricaoCompleta", produto);
+            Assert.Contains("PrecoVenda", produto);
+            Assert.Equal("CodBarra", produto[produto.Count - 1]);
+        }
+
+        [Fact]
+        public void IsValidEntregador_ExigeOsCamposDoEntregador()
+        {
+            var entregador = new Funcionario
+            {
+                CodigoFuncionario = 7, Nome = "João Entregador", Cpf = "529.982.247-25", Endereco = "Rua das Flores, 10",
+                Celular = "(11) 98765-4321", Email = "joao@farmacia.com.br", SenhaUsuarioCadastro = "s3nh4",
+                ConfirmarSenhaUsuarioCadastro = "s3nh4", PerfilFk = new Perfil(), DrogariaFk = new Drogaria()
+            };
+            Assert.True(entregador.IsValidEntregador);
+
+            entregador.ConfirmarSenhaUsuarioCadastro = "outra";
+            Assert.False(entregador.IsValidEntregador);
+            Assert.Equal("A senha confirmada está incorreta.", ((IDataErrorInfo)entregador)["ConfirmarSenhaUsuarioCadastro"]);
         }
     }
 }

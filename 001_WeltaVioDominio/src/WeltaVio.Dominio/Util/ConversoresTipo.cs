@@ -5,7 +5,7 @@ namespace WeltaVio.Dominio.Util
     public static class ConversoresTipo
     {
         /// <summary>
-        /// "DIPIRONA SODICA 500MG" -> "Dipirona Sodica 500mg"
+        /// "PROTETOR SOLAR FACIAL" -> "Protetor Solar Facial"
         /// </summary>
         public static string ToTitleCase(this string texto)
         {
