@@ -131,7 +131,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         {
             get
             {
-                var minutos = DataInclusao.AddMinutes(MinutosValidade).Subtract(DateTime.Now).Minutes;
+                var minutos = (int)DataInclusao.AddMinutes(MinutosValidade).Subtract(DateTime.Now).TotalMinutes;
                 if (minutos < 0)
                     return 0;
                 return minutos;
@@ -142,7 +142,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         {
             get
             {
-                var minutos = DataInclusao.AddMinutes(MinutosValidade).Subtract(DateTime.Now).Minutes;
+                var minutos = (int)DataInclusao.AddMinutes(MinutosValidade).Subtract(DateTime.Now).TotalMinutes;
                 if (minutos < 0)
                     return "#db4132";
                 else if (minutos == 0)
