@@ -45,6 +45,7 @@ namespace WeltaVio.Tests
             var porWhere = JsonConvert.DeserializeObject<List<Banco>>(dao.FindAll("CodigoBanco = '341'", null));
             Assert.Equal("Itaú Unibanco S.A.", porWhere.Single().RazaoSocial);
             Assert.True(JsonConvert.DeserializeObject<List<Banco>>(dao.FindAll("", null)).Count >= 2);
+            Assert.True(JsonConvert.DeserializeObject<List<Banco>>(dao.FindFirst(null, null)).Count >= 2);
             Assert.Equal(brasil.Id, JsonConvert.DeserializeObject<List<Banco>>(dao.FindFirst("NomeFantasia = Banco do Brasil and CodigoBanco = 001", null)).Single().Id);
             Assert.Equal(itau.Id, JsonConvert.DeserializeObject<List<Banco>>(dao.FindCustom("where", new[] { "CodigoBanco = \"341\"" })).Single().Id);
             Assert.Equal(brasil.Id, JsonConvert.DeserializeObject<List<Banco>>(dao.ParameterlessPostAndGet("where", "{\"CodigoBanco\":\"001\"}")).Single().Id);
