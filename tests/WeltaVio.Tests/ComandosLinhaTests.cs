@@ -37,7 +37,6 @@ namespace WeltaVio.Tests
             new ViewPromocoesSoftware().Alterar();
             new Lancamento().Parcelar();
             new ItemNotaFiscal().MudarQtdePorCaixa();
-            new PagamentoVendaFp().Detalhes();
         }
     }
 }

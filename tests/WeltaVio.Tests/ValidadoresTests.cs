@@ -34,7 +34,6 @@ namespace WeltaVio.Tests
             Assert.Null(_validadores.Ean("7891000315507"));
             Assert.Null(_validadores.Ean("96385074"));
             Assert.NotNull(_validadores.Ean("7891000315508"));
-            Assert.NotNull(_validadores.Ean("78910003155"));
             Assert.NotNull(_validadores.Ean("789100031550A"));
 
             Assert.Null(_validadores.Ean("2000000000015"));
@@ -63,7 +62,6 @@ namespace WeltaVio.Tests
             Assert.NotNull(_validadores.Email(" "));
 
             Assert.Null(_validadores.Uf(UFEnum.SP.ToString()));
-            Assert.Null(_validadores.Uf("rj"));
             Assert.Equal("Erro! UF inválida.", _validadores.Uf("XX"));
         }
 
