@@ -161,14 +161,22 @@ namespace WeltaVio.Tests
                 new DescontoMaximo { TipoDesconto = TipoPromocaoEnum.ParaQualquerAtendimento, Quantidade = 0, PorcDesconto = 8 }
             };
 
+            descontosMaximos.Add(new DescontoMaximo { TipoDesconto = TipoPromocaoEnum.ApenasParaAtendimento, Quantidade = 0, PorcDesconto = 15 });
+
             var pelaTabela = Item(NovoProduto(1), 50);
             var peloProduto = Item(NovoProduto(2, descontoMaximo: 6), 50);
-            Avaliar(new List<ItemCupomFiscal> { pelaTabela, peloProduto }, TipoVendaEnum.Balcão, promocoes, descontosMaximos: descontosMaximos);
+            // Promoção do próprio produto, sem máximo no produto: vale o máximo da tabela.
+            var produtoComPromocao = NovoProduto(3);
+            produtoComPromocao.Promocoes.Add(new Promocao { DrogariaId = Loja.Id, TipoPromocao = TipoPromocaoEnum.ApenasParaAtendimento, PorcDesconto = 22 });
+            var pelaPromocaoDoProduto = Item(produtoComPromocao, 40);
+            Avaliar(new List<ItemCupomFiscal> { pelaTabela, peloProduto, pelaPromocaoDoProduto }, TipoVendaEnum.Balcão, promocoes, descontosMaximos: descontosMaximos);
 
             Assert.Equal(8, pelaTabela.Desconto);
             Assert.Equal(46, pelaTabela.PrecoComDesconto);
             Assert.Equal(6, peloProduto.Desconto);
             Assert.Equal(47, peloProduto.PrecoComDesconto);
+            Assert.Equal(15, pelaPromocaoDoProduto.Desconto);
+            Assert.Equal(34, pelaPromocaoDoProduto.PrecoComDesconto);
         }
 
         [Fact]
@@ -201,6 +209,10 @@ namespace WeltaVio.Tests
             var quantidade = new Promocao { Id = 2, DrogariaId = Loja.Id, TipoPromocao = TipoPromocaoEnum.ApenasParaAtendimento, Quantidade = 3, ValorPromocaoQuantidade = 20 };
             produto.Promocoes.Add(quantidade);
             produto.Promocoes.Add(simples);
+            var delivery = new Promocao { Id = 4, DrogariaId = Loja.Id, TipoPromocao = TipoPromocaoEnum.ApenasParaDelivery_Televenda_WebEcommerce, PorcDesconto = 8 };
+            var deliveryQuantidade = new Promocao { Id = 5, DrogariaId = Loja.Id, TipoPromocao = TipoPromocaoEnum.ApenasParaDelivery_Televenda_WebEcommerce, Quantidade = 2, ValorPromocaoQuantidade = 15 };
+            produto.Promocoes.Add(delivery);
+            produto.Promocoes.Add(deliveryQuantidade);
             var porTipoTelevendas = new Promocao { Id = 3, TipoProdutoFk = Generico, TipoPromocao = TipoPromocaoEnum.ApenasParaFuncionariosEmpresaTeleAtendimento, Quantidade = 2 };
             var porTipo = new List<Promocao> { porTipoTelevendas };
             var item = Item(produto, 10);
@@ -211,6 +223,9 @@ namespace WeltaVio.Tests
             // No televendas sem empresa do cliente as promoções do produto não valem: fica a do tipo de produto.
             Assert.Same(porTipoTelevendas, _aplicador.GetPromocaoPorQuantidadeParaOfertaAoConsumidor(Usuario(), null, porTipo, semLimite, item, produto, TipoVendaEnum.Televendas));
             Assert.Null(_aplicador.GetPromocaoProduto(Usuario(), null, porTipo, semLimite, item, produto, TipoVendaEnum.Televendas));
+            // E-commerce é tratado como delivery.
+            Assert.Same(delivery, _aplicador.GetPromocaoProduto(Usuario(), null, porTipo, semLimite, item, produto, TipoVendaEnum.E_Commerce));
+            Assert.Same(deliveryQuantidade, _aplicador.GetPromocaoPorQuantidadeParaOfertaAoConsumidor(Usuario(), null, porTipo, semLimite, item, produto, TipoVendaEnum.E_Commerce));
         }
 
         [Fact]
@@ -251,6 +266,11 @@ namespace WeltaVio.Tests
             Assert.Equal(41.67m, itens[0].Desconto);
             Assert.Same(saldo, salvar.Single());
             Assert.Equal(0, saldo.Restante);
+
+            // Saldo maior que o primeiro item: ele sai de graça e o resto abate o segundo.
+            Avaliar(new List<ItemCupomFiscal> { Item(NovoProduto(1), 15), Item(NovoProduto(2), 14.50m) }, TipoVendaEnum.Balcão,
+                new List<Promocao>(), cliente, cashback: new List<ItemCashback> { new ItemCashback { Restante = 22 } });
+            Assert.Equal("Cashback - R$ 22,00|Total com desc.R$ 7,50", _descricoes.Last());
         }
 
         [Fact]
@@ -277,6 +297,16 @@ namespace WeltaVio.Tests
             Assert.Equal(12, outro.Desconto);
             Assert.Equal(44, outro.PrecoComDesconto);
             Assert.Equal(2, _atualizacoesGrid);
+
+            // Só para 2 unidades: a linha de 1 unidade do mesmo tipo fica sem desconto.
+            porTipo.PorcDesconto = 8;
+            porTipo.Quantidade = 2;
+            var duas = Item(NovoProduto(3), 30, 2);
+            var uma = Item(NovoProduto(4), 10);
+            Avaliar(new List<ItemCupomFiscal> { duas, uma }, TipoVendaEnum.Balcão, new List<Promocao>(), cliente);
+            Assert.Equal(8, duas.Desconto);
+            Assert.Equal(0, uma.Desconto);
+            Assert.Equal(10, uma.PrecoComDesconto);
         }
 
         [Fact]

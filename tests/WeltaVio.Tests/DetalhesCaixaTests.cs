@@ -74,6 +74,10 @@ namespace WeltaVio.Tests
             Assert.Equal(12, detalhes.ValorFp);
             Assert.Equal("R$30", detalhes.ProText);
 
+            // Recarregar o mesmo caixa não acumula o FP.
+            detalhes.LoadTotaisDoCaixaAberto(caixa, OrigensDoCaixa(), false);
+            Assert.Equal(12, detalhes.ValorFp);
+
             var semFp = new DetalhesCaixa();
             semFp.LoadTotaisDoCaixaAberto(caixa, OrigensDoCaixa(), true);
             Assert.Equal(160, semFp.ValorFinalDinheiro);

@@ -232,7 +232,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                         }
                         else
                         {
-                            total += itemCupomFiscal.PrecoComDesconto * itemCupomFiscal.Quantidade;
+                            somaCashbackUsado -= itemCupomFiscal.PrecoComDesconto * itemCupomFiscal.Quantidade;
                         }
 
                         itemCupomFiscal.AplicouDesconto = false;
@@ -384,6 +384,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
 
                                     foreach (ItemCupomFiscal itemCupomFiscal in itens)
                                     {
+                                        porcDesconto = descProm = 0;
                                         if (itemCupomFiscal.AplicouDesconto)
                                         {
                                             bool pedeConfirmacao = false;
@@ -634,7 +635,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                     foreach (Promocao promo in promosDoProdutoAdmin)
                     {
                         descMaxPermitido = GetDescontoMaximoCadastratoPorTipoEQuantidade(listaDescontosMaximos, promo.TipoPromocao, promo.Quantidade, promo.EmpresaFk);
-                        if (descMaxPermitido > GetDescontoMaximoDadosProduto(usuario, prod))
+                        if (descMaxPermitido > GetDescontoMaximoDadosProduto(usuario, prod) && GetDescontoMaximoDadosProduto(usuario, prod) > 0)
                             descMaxPermitido = GetDescontoMaximoDadosProduto(usuario, prod);
 
 
@@ -870,6 +871,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
         public Promocao GetPromocaoPorQuantidadeParaOfertaAoConsumidor(Funcionario usuario,
             Empresa empresaCliente, List<Promocao> promocoesPorTipo, Func<Promocao, List<ViewItensCupomPromocaoSoftware>> getItensComPromocaoQtdeLimitadaAplicada, ItemCupomFiscal itemCupomFiscal, Produto prod, TipoVendaEnum tipoVenda)
         {
+            tipoVenda = GetTipoVenda(tipoVenda);
 
             var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == ((Entidade)usuario.DrogariaFk).Id && !p.PromoCliente);
             if (promosDoProdutoAdmin.Any())
@@ -963,6 +965,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
         public Promocao GetPromocaoProduto(Funcionario usuario,
             Empresa empresaCliente, List<Promocao> promocoesPorTipo, Func<Promocao, List<ViewItensCupomPromocaoSoftware>> getItensComPromocaoQtdeLimitadaAplicada, ItemCupomFiscal itemCupomFiscal, Produto prod, TipoVendaEnum tipoVenda)
         {
+            tipoVenda = GetTipoVenda(tipoVenda);
 
             var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == ((Entidade)usuario.DrogariaFk).Id && !p.PromoCliente);
             if (promosDoProdutoAdmin.Any())

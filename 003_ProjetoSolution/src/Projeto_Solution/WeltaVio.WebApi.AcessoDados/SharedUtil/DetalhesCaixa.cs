@@ -82,6 +82,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                 ValorFinalPosDebito = decimal.Zero;
                 ValorFinalPix = decimal.Zero;
                 ValorRetiradoTrocoEntrega = decimal.Zero;
+                ValorFp = decimal.Zero;
 
                 if (naoExibeFp)
                     origensDoCaixaAberto = origensDoCaixaAberto.Where(o => o.IsFp == "N").ToList();
