@@ -21,6 +21,29 @@ namespace WeltaVio.Tests
             Assert.Equal("CPF inválido.", funcionario["Cpf"]);
             ((Funcionario)funcionario).Cpf = "529.982.247-25";
             Assert.Equal(ImagesResource.AcceptSource, funcionario["Cpf"]);
+
+            // O DDD fica no próprio campo: o número do celular vem sozinho.
+            IDataErrorInfo telefone = new Telefone { TipoTelefone = TipoTelefoneEnum.Celular, Ddd = "21", NumeroTelefone = "99876-5432" };
+            Assert.Equal(ImagesResource.AcceptSource, telefone["NumeroTelefone"]);
+        }
+
+        [Fact]
+        public void IsValid_VerdadeiroComTodosOsCamposValidosEFalsoComUmInvalido()
+        {
+            var cfop = new Cfop { CodigoCfop = "5405", NomeCfop = "Venda com ST", DescricaoCfop = "Venda de mercadoria com ST" };
+            Assert.True(cfop.IsValid);
+            cfop.NomeCfop = "V";
+            Assert.False(cfop.IsValid);
+
+            var pbm = new Pbm { NomePbm = "Farmácia Popular", AutorizadorPbmFk = new AutorizadorPbm() };
+            Assert.True(pbm.IsValid);
+            pbm.AutorizadorPbmFk = null;
+            Assert.False(pbm.IsValid);
+
+            var dependente = new Cliente { Nome = "Maria", DataNascimento = new System.DateTime(2010, 5, 4), Sexo = SexoEnum.F, Email = "maria@farmacia.com.br" };
+            Assert.True(dependente.IsDependenteValid);
+            dependente.Nome = "Ma";
+            Assert.False(dependente.IsDependenteValid);
         }
 
         [Fact]

@@ -49,10 +49,13 @@ namespace WeltaVio.Tests
             Assert.NotNull(_validadores.Cep("00000-000"));
 
             Assert.Null(_validadores.Telefone("(11) 3456-7890"));
-            Assert.NotNull(_validadores.Telefone("3456-7890"));
+            Assert.Null(_validadores.Telefone("3456-7890"));
+            Assert.Equal("Erro! Telefone inválido.", _validadores.Telefone("123"));
             Assert.NotNull(_validadores.Telefone("(11) 3456-789O"));
             Assert.Null(_validadores.Celular("(11) 98765-4321"));
-            Assert.NotNull(_validadores.Celular("(11) 3456-7890"));
+            Assert.Null(_validadores.Celular("99876-5432"));
+            Assert.Null(_validadores.Celular("(21) 2233-4455"));
+            Assert.NotNull(_validadores.Celular("123"));
             Assert.Null(_validadores.Sac("0800 123 4567"));
             Assert.Null(_validadores.Sac("(11) 3456-7890"));
             Assert.NotNull(_validadores.Sac("0800 123"));
@@ -83,6 +86,7 @@ namespace WeltaVio.Tests
             Assert.NotNull(_validadores.ValidaCampoSenhaTamanhoMinimo(null));
 
             Assert.Null(_validadores.Rg("12.345.678-X"));
+            Assert.Null(_validadores.Rg("MG-12.345.678"));
             Assert.NotNull(_validadores.Rg("12A"));
             Assert.Null(_validadores.NumeroContaValido("12345-6"));
             Assert.NotNull(_validadores.NumeroContaValido("12.345"));

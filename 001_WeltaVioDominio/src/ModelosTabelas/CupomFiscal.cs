@@ -503,7 +503,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
 
 	    public virtual bool IsValid
 	    {
-	        get { return ValidatedProperties.All(p => GetValidationError(p) == "Colocar texto de validação!"); }
+	        get { return ValidatedProperties.All(p => GetValidationError(p) == ""); }
 	    }
 
 	    private List<string> ValidatedProperties

@@ -86,6 +86,8 @@ namespace WeltaVio.Dominio.Util
         public string Rg(string rg)
         {
             var rgLimpo = Regex.Replace(rg ?? "", @"[.\-\s/]", "");
+            if (rgLimpo.Length > 2 && Ufs.Contains(rgLimpo.Substring(0, 2).ToUpperInvariant()))
+                rgLimpo = rgLimpo.Substring(2);
             return Regex.IsMatch(rgLimpo, @"^\d{4,13}[\dXx]?$") ? null : Mensagem("RG inválido.");
         }
 
@@ -152,20 +154,17 @@ namespace WeltaVio.Dominio.Util
 
         #region Telefones
 
+        /// <summary>
+        /// Número de 8 ou 9 dígitos, com ou sem o DDD de 2 dígitos antes.
+        /// </summary>
         public string Telefone(string telefone)
         {
-            var digitos = Digitos(telefone);
-            return (digitos.Length == 10 || digitos.Length == 11) && digitos[0] != '0' && SoTelefone(telefone)
-                       ? null
-                       : Mensagem("Telefone inválido. Informe o DDD e o número.");
+            return NumeroTelefone(telefone) ? null : Mensagem("Telefone inválido.");
         }
 
         public string Celular(string celular)
         {
-            var digitos = Digitos(celular);
-            return digitos.Length == 11 && digitos[0] != '0' && digitos[2] == '9' && SoTelefone(celular)
-                       ? null
-                       : Mensagem("Celular inválido. Informe o DDD e o número com 9 dígitos.");
+            return NumeroTelefone(celular) ? null : Mensagem("Celular inválido.");
         }
 
         /// <summary>
@@ -287,6 +286,12 @@ namespace WeltaVio.Dominio.Util
         private static bool SoTelefone(string texto)
         {
             return Regex.IsMatch(texto.Trim(), @"^[\d()\-\s+.]+$");
+        }
+
+        private static bool NumeroTelefone(string texto)
+        {
+            var digitos = Digitos(texto);
+            return digitos.Length >= 8 && digitos.Length <= 11 && digitos[0] != '0' && SoTelefone(texto);
         }
 
         private static int DigitoModulo11(string digitos, int pesoInicial)

@@ -565,7 +565,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (var property in ValidatedProperties)
-                    if (GetValidationError(property) != "Colocar texto de validação!")
+                    if (GetValidationError(property) != "")
                         return false;
                 return true;
             }

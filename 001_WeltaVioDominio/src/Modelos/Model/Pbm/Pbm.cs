@@ -41,7 +41,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (string property in ValidatedProperties)
-                    if (GetValidationError(property) != "Colocar texto de validação!")
+                    if (GetValidationError(property) != Util.Resources.ImagesResource.AcceptSource)
                         return false;
 
                 return true;

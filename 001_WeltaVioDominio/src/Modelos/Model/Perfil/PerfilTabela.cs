@@ -39,7 +39,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (string property in ValidatedProperties)
-                    if (GetValidationError(property) != "Colocar texto de validação!")
+                    if (GetValidationError(property) != "")
                         return false;
 
                 return true;

@@ -265,7 +265,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (string propertyName in ValidatedProperties)
-                    if (GetValidationError(propertyName) != "Colocar texto de validação!")
+                    if (GetValidationError(propertyName) != "")
                         return false;
                 return true;
             }
@@ -643,7 +643,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (string propertyName in ValidatedPropertiesConvenioPbm)
-                    if (GetValidationError(propertyName) != null)
+                    if (GetValidationError(propertyName) != null && GetValidationError(propertyName) != Util.Resources.ImagesResource.AcceptSource)
                         return false;
 
                 return true;

@@ -132,7 +132,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         {
             get
             {
-                return ValidatedProperties.All(property => GetValidationError(property) == "Colocar texto de validação!");
+                return ValidatedProperties.All(property => string.IsNullOrEmpty(GetValidationError(property)));
             }
         }
 

@@ -124,7 +124,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (var knownProperty in ValidatedProperties)
-                    if (GetValidationError(knownProperty) != "Colocar texto de validação!")
+                    if (GetValidationError(knownProperty) != "")
                         return false;
 
                 return true;

@@ -253,7 +253,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             get
             {
                 foreach (string property in ValidatedPropertiesDependente)
-                    if (GetValidationError(property) != null)
+                    if (GetValidationError(property) != null && GetValidationError(property) != Util.Resources.ImagesResource.AcceptSource)
                         return false;
                 return true;
             }
