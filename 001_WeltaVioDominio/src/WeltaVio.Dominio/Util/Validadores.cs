@@ -86,7 +86,7 @@ namespace WeltaVio.Dominio.Util
         public string Rg(string rg)
         {
             var rgLimpo = Regex.Replace(rg ?? "", @"[.\-\s/]", "");
-            if (rgLimpo.Length > 2 && Ufs.Contains(rgLimpo.Substring(0, 2).ToUpperInvariant()))
+            if (rgLimpo.Length > 2 && Uf(rgLimpo.Substring(0, 2)) == null)
                 rgLimpo = rgLimpo.Substring(2);
             return Regex.IsMatch(rgLimpo, @"^\d{4,13}[\dXx]?$") ? null : Mensagem("RG inválido.");
         }
