@@ -144,7 +144,7 @@ namespace WeltaVio.WebApi.AcessoDados
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 //Ver se deu Certo
-                var retorno = "OK" == response.StatusDescription;
+                var retorno = (int)response.StatusCode >= 200 && (int)response.StatusCode < 300;
                 Console.WriteLine(response.StatusDescription);
 
                 // Get the stream containing content returned by the server.

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
 using WeltaVio.Dominio.ModelosTabelas;
 using WeltaVio.Dominio.Views;
@@ -53,6 +56,26 @@ namespace WeltaVio.Tests
             dao.Delete(brasil);
             var erro = Assert.Throws<WebException>(() => dao.Get(brasil.Id));
             Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)erro.Response).StatusCode);
+        }
+
+        [Fact]
+        public void BaseDao_SaveOrUpdate_ServidorQueRespondeCreated()
+        {
+            var builder = WebApplication.CreateSlimBuilder();
+            builder.WebHost.UseUrls("http://127.0.0.1:0");
+            var app = builder.Build();
+            app.MapPost("/api/Banco", () => Results.Created("/api/Banco/5", new { Id = 5, CodigoBanco = "237" }));
+            app.StartAsync().GetAwaiter().GetResult();
+            try
+            {
+                var retorno = new BaseDao<Banco>(app.Urls.First()).SaveOrUpdate(new Banco(), "{\"CodigoBanco\":\"237\"}");
+                Assert.True(retorno.Key);
+                Assert.Equal(5, JsonConvert.DeserializeObject<Banco>(retorno.Value).Id);
+            }
+            finally
+            {
+                app.StopAsync().GetAwaiter().GetResult();
+            }
         }
 
         [Fact]

@@ -81,9 +81,9 @@ namespace WeltaVio.Tests
 
         private void Avaliar(List<ItemCupomFiscal> itens, TipoVendaEnum tipoVenda, List<Promocao> promocoesPorTipo,
                              Cliente cliente = null, List<DescontoMaximo> descontosMaximos = null,
-                             decimal vendasNoPeriodo = 0, List<ItemCashback> cashback = null)
+                             decimal vendasNoPeriodo = 0, List<ItemCashback> cashback = null, Empresa empresaCliente = null)
         {
-            _aplicador.AvaliarTodasPromocoes(Usuario(), cliente, null, itens, tipoVenda,
+            _aplicador.AvaliarTodasPromocoes(Usuario(), cliente, empresaCliente, itens, tipoVenda,
                 produto => promocoesPorTipo,
                 promocao => _itensPromocaoLimitada.TryGetValue(promocao.Id, out var aplicados) ? aplicados : new List<ViewItensCupomPromocaoSoftware>(),
                 () => { },
@@ -127,6 +127,39 @@ namespace WeltaVio.Tests
 
             Assert.Equal("0|", _descricoes.Last());
             Assert.Equal(3, _atualizacoesGrid);
+        }
+
+        [Fact]
+        public void Televendas_PromocaoDaEmpresaSoParaClientesDessaEmpresa()
+        {
+            var empresa = new Empresa { Id = 10 };
+            var outraEmpresa = new Empresa { Id = 11 };
+            var promocao = PromocaoPorTipo(TipoPromocaoEnum.ApenasParaFuncionariosEmpresaTeleAtendimento, 10);
+            promocao.EmpresaFk = empresa;
+            var promocoes = new List<Promocao> { promocao };
+
+            foreach (var semDireito in new[] { null, outraEmpresa })
+            {
+                var item = Item(NovoProduto(1), 20);
+                Avaliar(new List<ItemCupomFiscal> { item }, TipoVendaEnum.Televendas, promocoes, empresaCliente: semDireito);
+                Assert.Equal(0, item.Desconto);
+            }
+
+            var daEmpresa = Item(NovoProduto(1), 20);
+            Avaliar(new List<ItemCupomFiscal> { daEmpresa }, TipoVendaEnum.Televendas, promocoes, empresaCliente: empresa);
+            Assert.Equal(10, daEmpresa.Desconto);
+            Assert.Equal(18, daEmpresa.PrecoComDesconto);
+
+            // A promoção do próprio produto, da empresa, também não vale para o cliente de outra empresa.
+            var produto = NovoProduto(2);
+            produto.Promocoes.Add(new Promocao { DrogariaId = Loja.Id, TipoPromocao = TipoPromocaoEnum.ApenasParaFuncionariosEmpresaTeleAtendimento, PorcDesconto = 15, ValorDesconto = 3, EmpresaFk = empresa });
+            var deOutra = Item(produto, 20);
+            Avaliar(new List<ItemCupomFiscal> { deOutra }, TipoVendaEnum.Televendas, new List<Promocao>(), empresaCliente: outraEmpresa);
+            Assert.Equal(0, deOutra.Desconto);
+            Assert.Null(_aplicador.GetPromocaoProduto(Usuario(), outraEmpresa, new List<Promocao>(), p => new List<ViewItensCupomPromocaoSoftware>(), deOutra, produto, TipoVendaEnum.Televendas));
+            var daMesma = Item(produto, 20);
+            Avaliar(new List<ItemCupomFiscal> { daMesma }, TipoVendaEnum.Televendas, new List<Promocao>(), empresaCliente: empresa);
+            Assert.Equal(15, daMesma.Desconto);
         }
 
         [Fact]

@@ -617,8 +617,8 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                         if ((prom.EmpresaFk != null &&
                              empresaCliente != null &&
                              ((Entidade)prom.EmpresaFk).Id == ((Entidade)empresaCliente).Id) ||
-                            prom.TipoPromocao ==
-                            TipoPromocaoEnum.ApenasParaFuncionariosEmpresaTeleAtendimento)
+                            (prom.EmpresaFk == null &&
+                            empresaCliente != null))
                             if (IsPromocaoVigente(prom, itemCupomFiscal, getItensComPromocaoQtdeLimitadaAplicada))
                             {
                                 SetValores(itemCupomFiscal, prom, ref descProm, ref porcProm);
@@ -723,7 +723,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                  tipoVenda == TipoVendaEnum.Televendas)
                         {
                             // Aqui tem que avaliar a empresa do cliente com a pro desse
-                            if (empresaCliente != null)
+                            if (empresaCliente != null && (promo.EmpresaFk == null || ((Entidade)promo.EmpresaFk).Id == ((Entidade)empresaCliente).Id))
                             {
                                 if (IsPromocaoVigente(promo, itemCupomFiscal,
                                     getItensComPromocaoQtdeLimitadaAplicada))
@@ -903,7 +903,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                              tipoVenda == TipoVendaEnum.Televendas)
                     {
                         // Aqui tem que avaliar a empresa do cliente com a pro desse
-                        if (empresaCliente != null)
+                        if (empresaCliente != null && (promo.EmpresaFk == null || ((Entidade)promo.EmpresaFk).Id == ((Entidade)empresaCliente).Id))
                         {
                             if (IsPromocaoVigente(promo, itemCupomFiscal, getItensComPromocaoQtdeLimitadaAplicada))
                             {
@@ -997,7 +997,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                              tipoVenda == TipoVendaEnum.Televendas)
                     {
                         // Aqui tem que avaliar a empresa do cliente com a pro desse
-                        if (empresaCliente != null)
+                        if (empresaCliente != null && (promo.EmpresaFk == null || ((Entidade)promo.EmpresaFk).Id == ((Entidade)empresaCliente).Id))
                         {
                             if (IsPromocaoVigente(promo, itemCupomFiscal, getItensComPromocaoQtdeLimitadaAplicada))
                             {
