@@ -42,6 +42,18 @@ namespace WeltaVio.Tests
             item.PrecoGrid = 15;
             Assert.Equal(11, item.ValorUnitarioComercial);
             Assert.Equal(33, item.TotalGrid);
+            Assert.Equal(40, item.IcmsBcGrid);
+
+            // Preço acima do valor de devolução: as bases usam o preço limitado.
+            item.ValorProdutoDevolucao = 9;
+            item.PrecoGrid = 10;
+            Assert.Equal(34, item.IcmsBcGrid);
+            Assert.Equal(34, item.IcmsBcStGrid);
+
+            // Mudar a quantidade mantém o frete e atualiza as duas bases.
+            item.QuantidadeGrid = 4;
+            Assert.Equal(43, item.IcmsBcGrid);
+            Assert.Equal(43, item.IcmsBcStGrid);
         }
 
         [Fact]

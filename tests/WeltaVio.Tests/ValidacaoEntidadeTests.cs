@@ -47,6 +47,37 @@ namespace WeltaVio.Tests
         }
 
         [Fact]
+        public void GetValidationError_PelaEntidadeEPeloNomeDoCampo()
+        {
+            Entidade softwareHouse = new SoftwareHouse { Cnpj = "11.222.333/0001-00" };
+            Assert.Equal("Erro! CNPJ inválido.", softwareHouse.GetValidationError("Cnpj"));
+
+            IDataErrorInfo componente = new AtivoImobilizado { TipoMercadoria = TipoMercadoriaEnum.Componente };
+            Assert.Equal("Selecione um item.", componente["AtivoImobilizadoFk"]);
+            ((AtivoImobilizado)componente).AtivoImobilizadoFk = new AtivoImobilizado();
+            Assert.Equal(ImagesResource.AcceptSource, componente["AtivoImobilizadoFk"]);
+
+            var lote = new DadosLoteProduto { DataFabricacao = new System.DateTime(2026, 1, 10), DataValidade = new System.DateTime(2028, 1, 10) };
+            Assert.Equal("Data inválida.", ((IDataErrorInfo)lote)["DataEntradaSaida"]);
+            lote.DataEntradaSaida = new System.DateTime(2026, 12, 1);
+            Assert.Equal(ImagesResource.AcceptSource, ((IDataErrorInfo)lote)["DataEntradaSaida"]);
+        }
+
+        [Fact]
+        public void TrocarALista_AvisaATelaPeloNomeDaPropriedade()
+        {
+            var avisos = new List<string>();
+            var promocao = new PromocaoCliente();
+            promocao.PropertyChanged += (s, e) => avisos.Add(e.PropertyName);
+            promocao.FaixasPromocaoCliente = new List<FaixaPromocaoCliente>();
+            var pedido = new FarmaciasAppPedido();
+            pedido.PropertyChanged += (s, e) => avisos.Add(e.PropertyName);
+            pedido.ItensPedido = new List<FarmaciasAppItemPedido>();
+
+            Assert.Equal(new[] { "FaixasPromocaoCliente", "ItensPedido" }, avisos);
+        }
+
+        [Fact]
         public void ValidatedProperties_VemDoAtributoValidavel()
         {
             Assert.Equal(new List<string> { "CodigoBanco", "NomeFantasia" }, new Banco().ValidatedProperties);

@@ -32,6 +32,10 @@ namespace WeltaVio.Tests
                 XmlHandlerClass.SetValor("ShowDataError", null, arquivo);
                 Assert.Equal("03:30", XmlHandlerClass.GetValor("HoraBackup", arquivo));
                 Assert.Equal("false", XmlHandlerClass.GetValor("ShowDataError", arquivo));
+
+                XmlHandlerClass.SetValor("WeltaVio", "Server=outro;Database=weltavio", arquivo);
+                Assert.Equal("Server=outro;Database=weltavio", XmlHandlerClass.GetValor("WeltaVio", arquivo));
+                Assert.Contains("providerName=\"Npgsql\"", File.ReadAllText(arquivo));
             }
             finally
             {

@@ -189,7 +189,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
 						error = this.DataValidade < DataFabricacao ? "Data de fabricação deve ser menor que a data de validade." : null;
 					break;
 				case "DataEntradaSaida":
-					error = Validadores.ValidaCampoData(this.DataValidade);
+					error = Validadores.ValidaCampoData(this.DataEntradaSaida.GetValueOrDefault());
 					break;
                 case "QtdUnidade":
 					error = Validadores.ValorMaiorQueZeroValido(this.QtdUnidade);

@@ -6,6 +6,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
     [KnownType(typeof(NumeroEan))]
     public class NumeroEan : Entidade
     {
+        [DataMember]
         public string Numero { get; set; }
     }
 }

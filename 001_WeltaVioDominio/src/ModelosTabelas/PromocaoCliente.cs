@@ -41,7 +41,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             set
             {
                 _faixasPromocaoCliente = value;
-                RaisePropertyChanged("FaixaPromocaoCliente");
+                RaisePropertyChanged("FaixasPromocaoCliente");
             }
         }
         [DataGridHeader("Tipo", 140)]

@@ -79,7 +79,7 @@ namespace WeltaVio.Dominio.ModelosTabelas {
                 case "DataCompra":
                     erro = DataCompra.Date > DateTime.Now.Date ? "data futura inválida" : null;
                     break;
-                case "AtivoInutilizadoFk":
+                case "AtivoImobilizadoFk":
                     if(TipoMercadoria==TipoMercadoriaEnum.Componente)
                     erro = Validadores.Objeto(AtivoImobilizadoFk);
                     break;

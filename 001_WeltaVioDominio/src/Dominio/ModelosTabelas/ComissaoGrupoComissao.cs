@@ -18,7 +18,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         #endregion
 
         #region Propriedades
-        public string Status { get { return DataInicio >= DataValidade ? "Expirou" : "Ativa"; } }
+        public string Status { get { return DataInicio > DataValidade || DataValidade.Date < DateTime.Now.Date ? "Expirou" : "Ativa"; } }
 
         [DataMember]
         public TipoVendaEnum TipoVenda { get; set; }

@@ -340,7 +340,8 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     else TotalGrid = value*PmcGrid;
                 }
                
-                IcmsBcGrid = PrecoGrid*value + ValorOutrasDespesasGrid;
+                IcmsBcGrid = PrecoGrid*value + ValorOutrasDespesasGrid + ValorFreteGrid;
+                IcmsBcStGrid = PrecoGrid*value + ValorOutrasDespesasGrid + ValorFreteGrid;
 
                 if (HandlerQuantidadeAtualizada != null) HandlerQuantidadeAtualizada(this, new EventArgs());
             }
@@ -417,8 +418,6 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 if(value>Pmc && Pmc>0) value = Pmc;
 
                 ValorUnitarioComercial = value;
-                IcmsBcGrid = value*QuantidadeGrid + ValorOutrasDespesasGrid;
-                IcmsBcStGrid = value*QuantidadeGrid + ValorOutrasDespesasGrid;
                 
                 if (ValorProdutoDevolucao > 0)
                 {
@@ -434,6 +433,9 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 {
                     TotalGrid = value*QuantidadeComercial;
                 }
+
+                IcmsBcGrid = value*QuantidadeGrid + ValorOutrasDespesasGrid + ValorFreteGrid;
+                IcmsBcStGrid = value*QuantidadeGrid + ValorOutrasDespesasGrid + ValorFreteGrid;
                 
                 if (HandlerPrecoAtualizado != null) HandlerPrecoAtualizado(this, new EventArgs());
             }

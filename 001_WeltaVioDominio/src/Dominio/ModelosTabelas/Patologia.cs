@@ -13,6 +13,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         #region DataMembers
         [DataGridHeader("Patologia", 500)]
         [FiltroBusca(1)]
+        [DataMember]
         public string Descricao { get; set; }
         #endregion
         #region Implementation of IDataErrorInfo

@@ -233,6 +233,7 @@ namespace WeltaVio.Dominio.Views
                     return "pack://application:,,,/WeltaVio.Sistema;component/Images/empresa-over.png";
                 }
             }
+            private set { }
         }
 
         public void Endereco()

@@ -8,7 +8,7 @@ using WeltaVio.Dominio.Util.Resources;
 
 namespace WeltaVio.Dominio.ModelosTabelas
 {
-    [DataContract]
+    [DataContract(IsReference = true)]
     public class Entidade : INotifyPropertyChanged
     {
         #region Propriedades

@@ -52,7 +52,10 @@ namespace WeltaVio.Dominio
                     if (element.Name.LocalName == "add")
                     {
                         if (element.FirstAttribute.Value == chave)
-                            element.LastAttribute.Value = valor;
+                            if (element.Attribute("connectionString") != null)
+                                element.Attribute("connectionString").Value = valor;
+                            else
+                                element.LastAttribute.Value = valor;
                     }
                 }
 

@@ -18,6 +18,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return "Dramerel";
                 return "";
             }
+            private set { }
         }
 
         [DataMember]

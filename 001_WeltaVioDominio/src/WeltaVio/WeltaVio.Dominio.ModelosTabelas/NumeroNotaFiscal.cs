@@ -6,10 +6,13 @@ namespace WeltaVio.Dominio.ModelosTabelas
     [DataContract]
     public class NumeroNotaFiscal : Entidade
     {
+        [DataMember]
         public string NumeroNota { get; set; }
 
+        [DataMember]
         public string NumeroLote { get; set; }
 
+        [DataMember]
         public string NumeroNfe { get; set; }
     }
 }

@@ -222,6 +222,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return FuncionarioFk.Usuario;
                 return "";
             }
+            private set { }
             
         }
 

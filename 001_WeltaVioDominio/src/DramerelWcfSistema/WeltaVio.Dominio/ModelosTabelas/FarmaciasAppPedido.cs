@@ -63,6 +63,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 }
                 return descricao;
             }
+            private set { }
         }
 
         [DataMember]
@@ -83,7 +84,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             set
             {
                 _itensPedido = value;
-                RaisePropertyChanged("ItensCupomFiscal");
+                RaisePropertyChanged("ItensPedido");
             }
         }
 
@@ -121,6 +122,6 @@ namespace WeltaVio.Dominio.ModelosTabelas
         public bool IsDebito { get; set; }
 
         [DataMember]
-        public decimal ValorVenda { get { return ItensPedido.Sum(i => i.PrecoTotal); } }
+        public decimal ValorVenda { get { return ItensPedido.Sum(i => i.PrecoTotal); } private set { } }
     }
 }

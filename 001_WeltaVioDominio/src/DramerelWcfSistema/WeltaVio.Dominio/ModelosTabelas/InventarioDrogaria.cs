@@ -33,6 +33,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             {
                 return Fechado ? "Fechado" : "Aberto";
             }
+            private set { }
         }
     }
 }

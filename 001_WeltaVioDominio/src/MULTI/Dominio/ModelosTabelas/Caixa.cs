@@ -207,6 +207,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return "";
 
             }
+            private set { }
         }
 
         #endregion

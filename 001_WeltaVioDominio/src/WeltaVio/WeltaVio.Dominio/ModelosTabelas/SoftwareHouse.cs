@@ -148,7 +148,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             }
         }
 
-        private string GetValidationError(string propertyName)
+        public override string GetValidationError(string propertyName)
         {
             var error = "";
             var validadores = new Validadores("Erro!");

@@ -621,6 +621,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return @"pack://application:,,,/WeltaVio.Sistema;component/Images/nada.png";
                 }
             }
+            private set { }
         }
 
         public int QuantidadeBloqueada { get; set; }

@@ -108,6 +108,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return valor;
                 }
             }
+            private set { }
         }
 
         /// <summary>
@@ -146,6 +147,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return valor;
                 }
             }
+            private set { }
         }
 
         /// <summary>
@@ -184,6 +186,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return valor;
                 }
             }
+            private set { }
         }
 
         /// <summary>
@@ -222,6 +225,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return valor;
                 }
             }
+            private set { }
         }
 
         /// <summary>
@@ -260,6 +264,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return valor;
                 }
             }
+            private set { }
         }
 
         /// <summary>
@@ -298,6 +303,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     return valor;
                 }
             }
+            private set { }
         }
 
         /// <summary>

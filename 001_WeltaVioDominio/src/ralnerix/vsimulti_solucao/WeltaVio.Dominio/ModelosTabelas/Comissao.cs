@@ -28,7 +28,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         {
             get
             {
-                if(DataInicio < DataValidade) return "Ativa";
+                if(DataInicio <= DataValidade && DataValidade.Date >= DateTime.Now.Date) return "Ativa";
 
                 return "Expirou";
             }
