@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -59,13 +60,13 @@ namespace WeltaVio.Tests
         }
 
         [Fact]
-        public void BaseDao_SaveOrUpdate_ServidorQueRespondeCreated()
+        public async Task BaseDao_SaveOrUpdate_ServidorQueRespondeCreated()
         {
             var builder = WebApplication.CreateSlimBuilder();
             builder.WebHost.UseUrls("http://127.0.0.1:0");
             var app = builder.Build();
             app.MapPost("/api/Banco", () => Results.Created("/api/Banco/5", new { Id = 5, CodigoBanco = "237" }));
-            app.StartAsync().GetAwaiter().GetResult();
+            await app.StartAsync();
             try
             {
                 var retorno = new BaseDao<Banco>(app.Urls.First()).SaveOrUpdate(new Banco(), "{\"CodigoBanco\":\"237\"}");
@@ -74,7 +75,7 @@ namespace WeltaVio.Tests
             }
             finally
             {
-                app.StopAsync().GetAwaiter().GetResult();
+                await app.StopAsync();
             }
         }
 
