@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using WeltaVio.Dominio.ModelosTabelas;
+using WeltaVio.Dominio.Views;
 using Xunit;
 
 namespace WeltaVio.Tests
@@ -53,6 +54,7 @@ namespace WeltaVio.Tests
             Assert.Equal(7, IdaEVolta(new ProdutoConsulta { EstoqueMinimo = 7 }).EstoqueMinimo);
             Assert.Equal("", IdaEVolta(new Caixa()).NomeFuncionarioFechamento);
             Assert.Equal("ana", IdaEVolta(new ItemCupomFiscal { FuncionarioFk = new Funcionario { Usuario = "ana" } }).FuncionarioComissaoGrid);
+            Assert.EndsWith("empresa-over.png", IdaEVolta(new ViewClientesConsultaSoftware2 { Cnpj = "11.222.333/0001-81" }).CnpjResource);
 
             Assert.Equal("Hipertensão", IdaEVolta(new Patologia { Descricao = "Hipertensão" }).Descricao);
             Assert.Equal("7891234567895", IdaEVolta(new NumeroEan { Numero = "7891234567895" }).Numero);

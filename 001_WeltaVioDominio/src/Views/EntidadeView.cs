@@ -4,6 +4,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace WeltaVio.Dominio.Views
 {
+    [System.Serializable]
     public class EntidadeView
     {
     }
