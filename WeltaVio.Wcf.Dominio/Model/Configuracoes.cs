@@ -12,8 +12,7 @@ namespace WeltaVio.Wcf.Dominio.Model
 
         public static PropertyDescriptorCollection GetPropertyDescriptors(object o)
         {
-            PropertyDescriptorCollection propriedades = TypeDescriptor.GetProperties(o.GetType());
-            return propriedades;
+            return TypeDescriptor.GetProperties(o.GetType());
         }
 
         private bool _mostrarNaGridPrecoUltimaCompra; [DataMember][PropriedadeAtiva(1, "Exibe preço da última compra", "Exibe o preço da última compra do produto", "#FFC7C7C7", "preço ultima última compra nota fiscal")] public bool MostrarNaGridPrecoUltimaCompra { get { return _mostrarNaGridPrecoUltimaCompra; } set { _mostrarNaGridPrecoUltimaCompra = value; if (!Mudou) Mudou = true; } }

@@ -10,9 +10,9 @@ namespace WeltaVio.Wcf.Dominio.Util
         public string Cor { get; private set; }
         public string Tags { get; private set; }
 
-        public PropriedadeAtivaAttribute(int status, string caption, string tooltip, string hexaColor, string keywords)
+        public PropriedadeAtivaAttribute(int ordem, string caption, string tooltip, string hexaColor, string keywords)
         {
-            Ordem = status;
+            Ordem = ordem;
             Display = caption;
             Descricao = tooltip;
             Cor = hexaColor;

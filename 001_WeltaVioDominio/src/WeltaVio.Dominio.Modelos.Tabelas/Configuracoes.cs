@@ -18,7 +18,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         private bool _atualizaContasClientesNasOutrasLojas;
 
         [DataMember]
-        [PropriedadeAtiva(status: 1, 
+        [PropriedadeAtiva(ordem: 1, 
             caption:"Sempre que atualizar um cadastro aqui, será atualizado nas outras lojas", 
             tooltip:"Sempre que atualizar um cadastro aqui, será atualizado nas outras lojas", 
             hexaColor:"#FFC7C7C7", 
@@ -29,7 +29,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             set { _atualizaProdutosNasOutrasLojas = value; if(!Mudou)Mudou = true; }
         }
         [DataMember]
-        [PropriedadeAtiva(status: 1, 
+        [PropriedadeAtiva(ordem: 1, 
             caption:"Sempre que atualizar uma conta aqui, será atualizada nas outras lojas", 
             tooltip:"Sempre que atualizar uma conta aqui, será atualizada nas outras lojas", 
             hexaColor:"#FFC7C7C7", 
