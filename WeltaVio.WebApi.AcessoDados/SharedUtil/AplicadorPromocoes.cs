@@ -351,8 +351,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
 
                         if (promoSelecionada)
                         {
-                            var itensAtuais = itens;
-                            SendEventGrid(itensAtuais);
+                            SendEventGrid(itens);
                             _descontoCliente = "Desconto no produto";
                             SendEvent(_descontoCliente, _totalComDescontoCliente);
                             atualizaValoresProdutos();
@@ -400,9 +399,9 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                         }
 
                                         if (promocaoProduto.IdTipoProduto ==
-                                            ((Entidade)itemCupomFiscal.ProdutoFkParaTelaVenda.TipoProdutoFk).Id &&
+                                            itemCupomFiscal.ProdutoFkParaTelaVenda.TipoProdutoFk.Id &&
                                             (promocaoProduto.IdCategoria == 0 || promocaoProduto.IdCategoria ==
-                                             ((Entidade)itemCupomFiscal.ProdutoFkParaTelaVenda.CategoriaFk).Id))
+                                             itemCupomFiscal.ProdutoFkParaTelaVenda.CategoriaFk.Id))
                                         {
                                             if ((promocaoProduto.Quantidade > 0 &&
                                          itemCupomFiscal.Quantidade == promocaoProduto.Quantidade) ||
@@ -443,8 +442,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
 
                         if (promoSelecionada)
                         {
-                            var itensAtuais = itens;
-                            SendEventGrid(itensAtuais);
+                            SendEventGrid(itens);
                             _descontoCliente = "Desconto no produto";
                             SendEvent(_descontoCliente, _totalComDescontoCliente);
                             atualizaValoresProdutos();
@@ -579,7 +577,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                 {
                     decimal descMaxDados = GetDescontoMaximoDadosProduto(usuario, prod);
 
-                    descMaxPermitido = GetDescontoMaximoCadastratoPorTipoEQuantidade(listaDescontosMaximos, prom.TipoPromocao, prom.Quantidade, prom.EmpresaFk);
+                    descMaxPermitido = GetDescontoMaximoCadastradoPorTipoEQuantidade(listaDescontosMaximos, prom.TipoPromocao, prom.Quantidade, prom.EmpresaFk);
                     if (descMaxPermitido > descMaxDados && descMaxDados > 0)
                         descMaxPermitido = descMaxDados;
 
@@ -616,7 +614,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                         // Aqui tem que avaliar a empresa do cliente com a pro desse
                         if ((prom.EmpresaFk != null &&
                              empresaCliente != null &&
-                             ((Entidade)prom.EmpresaFk).Id == ((Entidade)empresaCliente).Id) ||
+                             prom.EmpresaFk.Id == empresaCliente.Id) ||
                             (prom.EmpresaFk == null &&
                             empresaCliente != null))
                             if (IsPromocaoVigente(prom, itemCupomFiscal, getItensComPromocaoQtdeLimitadaAplicada))
@@ -629,12 +627,12 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                 }
                 pegouPromocaoComQuantidadeEspecifica = false;
 
-                var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == ((Entidade)usuario.DrogariaFk).Id && !p.PromoCliente);
+                var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == usuario.DrogariaFk.Id && !p.PromoCliente);
                 if (promosDoProdutoAdmin.Any())
                 {
                     foreach (Promocao promo in promosDoProdutoAdmin)
                     {
-                        descMaxPermitido = GetDescontoMaximoCadastratoPorTipoEQuantidade(listaDescontosMaximos, promo.TipoPromocao, promo.Quantidade, promo.EmpresaFk);
+                        descMaxPermitido = GetDescontoMaximoCadastradoPorTipoEQuantidade(listaDescontosMaximos, promo.TipoPromocao, promo.Quantidade, promo.EmpresaFk);
                         if (descMaxPermitido > GetDescontoMaximoDadosProduto(usuario, prod) && GetDescontoMaximoDadosProduto(usuario, prod) > 0)
                             descMaxPermitido = GetDescontoMaximoDadosProduto(usuario, prod);
 
@@ -665,7 +663,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                         pegouPromocaoComQuantidadeEspecifica = true;
 
                                     decimal desconto = descProm;
-                                    decimal novoPreco = porcProm;
+                                    decimal porcentagem = porcProm;
 
                                     descProm = 0;
                                     porcProm = 0;
@@ -675,7 +673,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                     if (promocaoAplicada && descProm == 0)
                                     {
                                         descProm = desconto;
-                                        porcProm = novoPreco;
+                                        porcProm = porcentagem;
                                     }
                                 }
                         }
@@ -702,7 +700,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                         pegouPromocaoComQuantidadeEspecifica = true;
 
                                     decimal desconto = descProm;
-                                    decimal novoPreco = porcProm;
+                                    decimal porcentagem = porcProm;
 
                                     descProm = 0;
                                     porcProm = 0;
@@ -712,7 +710,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                     if (promocaoAplicada && descProm == 0)
                                     {
                                         descProm = desconto;
-                                        porcProm = novoPreco;
+                                        porcProm = porcentagem;
                                     }
                                
 
@@ -723,7 +721,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                  tipoVenda == TipoVendaEnum.Televendas)
                         {
                             // Aqui tem que avaliar a empresa do cliente com a pro desse
-                            if (empresaCliente != null && (promo.EmpresaFk == null || ((Entidade)promo.EmpresaFk).Id == ((Entidade)empresaCliente).Id))
+                            if (empresaCliente != null && (promo.EmpresaFk == null || promo.EmpresaFk.Id == empresaCliente.Id))
                             {
                                 if (IsPromocaoVigente(promo, itemCupomFiscal,
                                     getItensComPromocaoQtdeLimitadaAplicada))
@@ -743,7 +741,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                             pegouPromocaoComQuantidadeEspecifica = true;
 
                                         decimal desconto = descProm;
-                                        decimal novoPreco = porcProm;
+                                        decimal porcentagem = porcProm;
 
                                         descProm = 0;
                                         porcProm = 0;
@@ -753,7 +751,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                         if (promocaoAplicada && descProm == 0)
                                         {
                                             descProm = desconto;
-                                            porcProm = novoPreco;
+                                            porcProm = porcentagem;
                                         }
                                         
 
@@ -873,7 +871,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
         {
             tipoVenda = GetTipoVenda(tipoVenda);
 
-            var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == ((Entidade)usuario.DrogariaFk).Id && !p.PromoCliente);
+            var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == usuario.DrogariaFk.Id && !p.PromoCliente);
             if (promosDoProdutoAdmin.Any())
             {
                 foreach (Promocao promo in promosDoProdutoAdmin)
@@ -903,7 +901,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                              tipoVenda == TipoVendaEnum.Televendas)
                     {
                         // Aqui tem que avaliar a empresa do cliente com a pro desse
-                        if (empresaCliente != null && (promo.EmpresaFk == null || ((Entidade)promo.EmpresaFk).Id == ((Entidade)empresaCliente).Id))
+                        if (empresaCliente != null && (promo.EmpresaFk == null || promo.EmpresaFk.Id == empresaCliente.Id))
                         {
                             if (IsPromocaoVigente(promo, itemCupomFiscal, getItensComPromocaoQtdeLimitadaAplicada))
                             {
@@ -967,7 +965,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
         {
             tipoVenda = GetTipoVenda(tipoVenda);
 
-            var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == ((Entidade)usuario.DrogariaFk).Id && !p.PromoCliente);
+            var promosDoProdutoAdmin = prod.Promocoes.Where(p => p.DrogariaId == usuario.DrogariaFk.Id && !p.PromoCliente);
             if (promosDoProdutoAdmin.Any())
             {
                 foreach (Promocao promo in promosDoProdutoAdmin)
@@ -997,7 +995,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                              tipoVenda == TipoVendaEnum.Televendas)
                     {
                         // Aqui tem que avaliar a empresa do cliente com a pro desse
-                        if (empresaCliente != null && (promo.EmpresaFk == null || ((Entidade)promo.EmpresaFk).Id == ((Entidade)empresaCliente).Id))
+                        if (empresaCliente != null && (promo.EmpresaFk == null || promo.EmpresaFk.Id == empresaCliente.Id))
                         {
                             if (IsPromocaoVigente(promo, itemCupomFiscal, getItensComPromocaoQtdeLimitadaAplicada))
                             {
@@ -1113,11 +1111,11 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
 
         private static decimal GetDescontoMaximoDadosProduto(Funcionario usuario, Produto produto)
         {
-            DadosProduto dados = produto.DadosProdutos.First(d => d.DrogariaId == ((Entidade)usuario.DrogariaFk).Id);
+            DadosProduto dados = produto.DadosProdutos.First(d => d.DrogariaId == usuario.DrogariaFk.Id);
             return dados.DescontoMaximo;
         }
 
-        private static decimal GetDescontoMaximoCadastratoPorTipoEQuantidade(List<DescontoMaximo> descontosMaximos, TipoPromocaoEnum tipoDesconto, int quantidade, Empresa empresa)
+        private static decimal GetDescontoMaximoCadastradoPorTipoEQuantidade(List<DescontoMaximo> descontosMaximos, TipoPromocaoEnum tipoDesconto, int quantidade, Empresa empresa)
         {
             DescontoMaximo  descMax = null;
 
@@ -1129,10 +1127,10 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
             
             if(empresa != null)
             {
-                if (descMax != null && descMax.EmpresaFk != null && ((Entidade)descMax.EmpresaFk).Id == ((Entidade)empresa).Id)
+                if (descMax != null && descMax.EmpresaFk != null && descMax.EmpresaFk.Id == empresa.Id)
                     return descMax.PorcDesconto;
 
-                else if (descMax != null && descMax.EmpresaFk != null && ((Entidade)descMax.EmpresaFk).Id != ((Entidade)empresa).Id)
+                else if (descMax != null && descMax.EmpresaFk != null && descMax.EmpresaFk.Id != empresa.Id)
                     return 0;
 
             }
