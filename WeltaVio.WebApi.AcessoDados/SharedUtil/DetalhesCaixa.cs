@@ -285,7 +285,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
             EntradasDinheiroValue = entradasDinheiro;
             EntradasDinheiro = "Entradas R$" + Math.Round(entradasDinheiro, 2, MidpointRounding.ToEven);
             SaidasDinheiro = "Saídas R$" + Math.Round(saidasDinheiro, 2, MidpointRounding.ToEven);
-            SaldoDinheiro = "Saldo R$" + Math.Round(list.Where(v => v.MeioPagamento == 4).Sum(i => i.Valor),
+            SaldoDinheiro = "Saldo R$" + Math.Round(list.Where(v => v.MeioPagamento == MeioPagamento.Dinheiro.GetHashCode()).Sum(i => i.Valor),
                                                     2, MidpointRounding.ToEven);
 
             decimal entradasCartao = 0;
@@ -326,7 +326,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
         {
             var itensExcluidos = new List<ViewConferenciaCaixaReport>();
             var itensRetorno = new List<ViewConferenciaCaixaReport>();
-            listaPesquisaDinheiro = list.Where(v => v.MeioPagamento == 4).ToList();
+            listaPesquisaDinheiro = list.Where(v => v.MeioPagamento == MeioPagamento.Dinheiro.GetHashCode()).ToList();
 
             foreach (var movimento in listaPesquisaDinheiro)
             {
