@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using ModelosTabelas_Enumerados.ConectaDados;
 using WeltaVio.Dominio.Atributos;
 using WeltaVio.Dominio.Util.Attributes;
 

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {

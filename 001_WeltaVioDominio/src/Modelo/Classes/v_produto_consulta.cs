@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using WeltaVio.Dominio.Atributos;
 using WeltaVio.Dominio.Util;
 using WeltaVio.Dominio.Util.Attributes;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {

@@ -1,13 +1,8 @@
 namespace WeltaVio.Dominio.Views
 {
     using System;
-    using WeltaVio.Dominio.Excecoes;
-    using WeltaVio.Dominio.Entidades;
-    using WeltaVio.Dominio.Persistencia;
-    using WeltaVio.Dominio.Atributos.Filtros;
     using WeltaVio.Dominio.Atributos;
     using System.ComponentModel;
-    using WeltaVio.Dominio.Atributos.Validacoes;
     using WeltaVio.Dominio.Util.Attributes;
 
     [DisplayName]

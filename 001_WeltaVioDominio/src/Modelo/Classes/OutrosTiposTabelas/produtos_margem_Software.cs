@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using WeltaVio.Dominio.Util.Attributes;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {

@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using WeltaVio.Dominio.Util.Attributes;
 using WeltaVio.Dominio.Atributos;
-using WeltaVio.Dominio.Relacionamentos;
 using Newtonsoft.Json;
 using System.ComponentModel;
 

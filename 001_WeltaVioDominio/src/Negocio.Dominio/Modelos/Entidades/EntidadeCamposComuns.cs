@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using WeltaVio.Dominio.Relacionamentos;
 using WeltaVio.Dominio.Util.Attributes;
 
 namespace WeltaVio.Dominio.ModelosTabelas

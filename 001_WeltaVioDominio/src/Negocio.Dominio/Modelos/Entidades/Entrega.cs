@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 using WeltaVio.Dominio.Util.Attributes;
 using System.ComponentModel;
 using WeltaVio.Dominio.Atributos;
-using WeltaVio.Dominio.Relacionamentos;
 
 namespace WeltaVio.Dominio.ModelosTabelas
 {

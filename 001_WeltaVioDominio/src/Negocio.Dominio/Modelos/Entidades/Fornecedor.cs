@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using WeltaVio.Dominio.Util.Attributes;
 using WeltaVio.Dominio.Atributos;
 using System.ComponentModel;
-using WeltaVio.Dominio.Relacionamentos;
 
 
 namespace WeltaVio.Dominio.ModelosTabelas

@@ -1,7 +1,6 @@
 using WeltaVio.Dominio.Atributos;
 using WeltaVio.Dominio.Util.Attributes;
 using System.ComponentModel;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using WeltaVio.Dominio.Util.Attributes;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using WeltaVio.Dominio.Util.Attributes;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {

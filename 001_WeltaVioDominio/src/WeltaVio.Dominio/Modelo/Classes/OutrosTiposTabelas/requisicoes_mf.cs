@@ -1,6 +1,5 @@
 using WeltaVio.Dominio.Util.Attributes;
 using System.ComponentModel;
-using WeltaVio.Dominio.Util.Valida;
 
 namespace WeltaVio.Dominio.Views
 {
