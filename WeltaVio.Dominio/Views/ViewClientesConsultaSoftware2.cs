@@ -196,15 +196,15 @@ namespace WeltaVio.Dominio.Views
         {
             get
             {
-                switch (TipoCliente)
+                switch ((TipoClienteEnum)TipoCliente)
                 {
-                    case 0:
+                    case TipoClienteEnum.AVISTA:
                         return "à vista";
-                    case 1:
+                    case TipoClienteEnum.CONVENIADO:
                         if (String.IsNullOrEmpty(NomeConveniada))
                             return "à vista";
                         return "convênio";
-                    case 2:
+                    case TipoClienteEnum.PRAZO:
                         if (String.IsNullOrEmpty(NomeConveniada))
                             return "prazo";
                         return "convênio";

@@ -4,6 +4,7 @@ namespace WeltaVio.Dominio.Views
     using WeltaVio.Dominio.Util.Attributes;
     using System.ComponentModel;
     using WeltaVio.Dominio.Util;
+    using WeltaVio.Dominio.ModelosTabelas;
 
     [DisplayName]
     [ClasseTabela("Relação de entregas dos clientes")]
@@ -123,17 +124,17 @@ namespace WeltaVio.Dominio.Views
         {
             get
             {
-                switch (StatusEntrega)
+                switch ((StatusEntregaEnum)StatusEntrega)
                 {
-                    case 0:
+                    case StatusEntregaEnum.AEntregar:
                         return "À entregar";
-                    case 2:
+                    case StatusEntregaEnum.Atrasado:
                         return "Atrasado";
-                    case 4:
+                    case StatusEntregaEnum.Cancelado:
                         return "Cancelado";
-                    case 3:
+                    case StatusEntregaEnum.Entregue:
                         return "Entregue";
-                    case 1:
+                    case StatusEntregaEnum.SaiuParaEntrega:
                         return "Saiu para entrega";
                     default:
                         return "";
@@ -205,17 +206,17 @@ namespace WeltaVio.Dominio.Views
         {
             get
             {
-                switch (StatusEntrega)
+                switch ((StatusEntregaEnum)StatusEntrega)
                 {
-                    case 2:
+                    case StatusEntregaEnum.Atrasado:
                         return "E";
-                    case 1:
+                    case StatusEntregaEnum.SaiuParaEntrega:
                         return "D";
-                    case 0:
+                    case StatusEntregaEnum.AEntregar:
                         return "C";
-                    case 3:
+                    case StatusEntregaEnum.Entregue:
                         return "B";
-                    case 4:
+                    case StatusEntregaEnum.Cancelado:
                         return "A";
                     default:
                         return "";

@@ -63,13 +63,13 @@ namespace WeltaVio.Dominio.Views
         {
             get
             {
-                switch (TipoPromocao)
+                switch ((TipoPromocaoEnum)TipoPromocao)
                 {
-                    case 0:
+                    case TipoPromocaoEnum.AVISTA:
                         return "à vista";
-                    case 1:
+                    case TipoPromocaoEnum.CONVENIADO:
                         return "convênio";
-                    case 2:
+                    case TipoPromocaoEnum.PRAZO:
                         return "prazo";
                     default:
                         return "todos";
