@@ -279,37 +279,37 @@ namespace WeltaVio.Dominio.ModelosTabelas
 		{
 			get
 			{
-				var diferenca = default(decimal);
+				decimal diferenca = 0;
 				if (ItensCupomFiscal != null)
 				{
 					ItensCupomFiscal.ToList().ForEach(i => { diferenca += i.DiferencaF3; });
 					ItensCupomFiscal.ToList().ForEach(i => { diferenca += i.DiferencaF4; });
 				}
 
-				var r = default(decimal);
+				decimal valorGrid = 0;
 				if (ItensCupomFiscal != null
 					&& ItensCupomFiscal.Sum(i => i.PrecoComDesconto * i.Quantidade) > ValorProdutos - Desconto
 					&& diferenca == 0)
 				{
-					r = ValorProdutos - Desconto;
+					valorGrid = ValorProdutos - Desconto;
 				}
 				else if (ItensCupomFiscal != null
 					&& ItensCupomFiscal.Any()
 					&& ItensCupomFiscal.Any(i => !String.IsNullOrEmpty(i.NumeroAutorizacao)))
 				{
-					r = ItensCupomFiscal.Sum(i => i.PrecoComDesconto * i.Quantidade + i.ValorSubsidioFp);
+					valorGrid = ItensCupomFiscal.Sum(i => i.PrecoComDesconto * i.Quantidade + i.ValorSubsidioFp);
 				}
 				else if (ItensCupomFiscal != null && ItensCupomFiscal.Any())
 				{
-					r = ItensCupomFiscal.Sum(i => i.PrecoComDesconto * i.Quantidade) - diferenca;
+					valorGrid = ItensCupomFiscal.Sum(i => i.PrecoComDesconto * i.Quantidade) - diferenca;
 				}
 				else
 					return ValorProdutos;
 				if (Acrescimo > 0)
 				{
-					r += Acrescimo - diferenca;
+					valorGrid += Acrescimo - diferenca;
 				}
-				return r;
+				return valorGrid;
 			}
 		}
 
@@ -355,15 +355,14 @@ namespace WeltaVio.Dominio.ModelosTabelas
 				if (ItensCupomFiscal != null
 					&& ItensCupomFiscal.Any())
 				{
-					var pv = ItensCupomFiscal.Select(i => i.DescricaoItem.Length > 30 ? i.DescricaoItem.Substring(0, 30) + ";" : i.DescricaoItem + ";").ToList();
-					if (pv.Any())
+					var produtosVenda = ItensCupomFiscal.Select(i => i.DescricaoItem.Length > 30 ? i.DescricaoItem.Substring(0, 30) + ";" : i.DescricaoItem + ";").ToList();
+					if (produtosVenda.Any())
 					{
-						var l = pv.Last();
-						l = l.Replace(";", "");
-						pv[pv.Count - 1] = l;
+						var ultimo = produtosVenda.Last();
+						ultimo = ultimo.Replace(";", "");
+						produtosVenda[produtosVenda.Count - 1] = ultimo;
 					}
-					var prods = String.Concat(pv);
-					return prods.ToTitleCase();
+					return String.Concat(produtosVenda).ToTitleCase();
 				}
 				return "";
 			}
