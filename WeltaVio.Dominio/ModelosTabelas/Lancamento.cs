@@ -111,7 +111,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 DateTime dateTimeNow = DateTime.Now;
                 dateTimeNow = dateTimeNow.Date;
                 qtdDiasVencido = dateTimeNow.Subtract(this.DataVencimento.Date).Days;
-                juroConvertido = Math.Pow(1 + (double)(taxaJuros / 100), (double)(1 / 30.000000));
+                juroConvertido = Math.Pow(1 + (double)(taxaJuros / 100), 1 / 30.000000);
                 juroDecimal1 = (this.Valor * ((decimal)Math.Pow(juroConvertido, qtdDiasVencido)) - this.Valor);
                 juroDecimal2 = (this.Valor * (decimal)Math.Pow(1 + (double)(taxaJuros / 100), qtdDiasVencido));
                 if (qtdDiasVencido > 0)
@@ -127,7 +127,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 }
                 else
                 {
-                    this.Multa = (decimal)0;
+                    this.Multa = 0;
                 }
             }
 
