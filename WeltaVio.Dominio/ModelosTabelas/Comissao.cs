@@ -202,16 +202,16 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     error = Validadores.Objeto(FuncionarioFk);
                     break;
                 case "TipoProdutoFk":
-                    string productObjErr = Validadores.Objeto(ProdutoFk);
-                    string categoryObjErr = Validadores.Objeto(TipoProdutoFk);
+                    string produtoObjErr = Validadores.Objeto(ProdutoFk);
+                    string tipoProdutoObjErr = Validadores.Objeto(TipoProdutoFk);
 
-                    if (productObjErr != null && categoryObjErr != null)
+                    if (produtoObjErr != null && tipoProdutoObjErr != null)
                     {
-                        if (!string.IsNullOrEmpty(productObjErr))
-                            error = productObjErr;
+                        if (!string.IsNullOrEmpty(produtoObjErr))
+                            error = produtoObjErr;
 
-                        if (!string.IsNullOrEmpty(categoryObjErr))
-                            error = categoryObjErr;
+                        if (!string.IsNullOrEmpty(tipoProdutoObjErr))
+                            error = tipoProdutoObjErr;
                     }
 
                     break;

@@ -277,14 +277,12 @@ namespace WeltaVio.Dominio.ModelosTabelas
             {
                 var classeGenericaFactory = new ClasseGenericaFactory();
 
-                var objeto =
+                var properties =
                     (System.ComponentModel.PropertyDescriptorCollection)
                         classeGenericaFactory.InvocarMetodoClasseGenerica(GetType().FullName,
                             typeof (ClasseGenericaReflection<>).FullName, "GetPropertyDescriptors", null);
-                var retornoObject =
-                    Util.Reflection.AttributesRetrieve.GetDataMemberAttributes(objeto,
+                return Util.Reflection.AttributesRetrieve.GetDataMemberAttributes(properties,
                         Util.Reflection.TipoAtributoEnum.Validavel);
-                return retornoObject;
             }
         }
 

@@ -77,9 +77,9 @@ namespace WeltaVio.Dominio.ModelosTabelas
         {
             get
             {
-                var pes = ProdutoFk.CodigosBarra.FirstOrDefault(c => c.Principal == "N");
-                if (pes != null)
-                    _ean2 = pes.Ean;
+                var codigoBarraSecundario = ProdutoFk.CodigosBarra.FirstOrDefault(c => c.Principal == "N");
+                if (codigoBarraSecundario != null)
+                    _ean2 = codigoBarraSecundario.Ean;
                 else
                 {
                     _ean2 = "";

@@ -318,10 +318,10 @@ namespace WeltaVio.Dominio.Views
         {
             get
             {
-                decimal preco = this.PrecoUnitario - ((this.PrecoUnitario* this.DescontoMaximo)/100);
-                string preco2 = ((this.PrecoUnitario - ((this.PrecoUnitario * this.DescontoMaximo) / 100))).ToString().Replace(".", ",");
-                if(preco < this.PrecoUnitario)
-                return GetValorFormatado(preco2);
+                decimal valorDescontoMax = this.PrecoUnitario - ((this.PrecoUnitario* this.DescontoMaximo)/100);
+                string valor = ((this.PrecoUnitario - ((this.PrecoUnitario * this.DescontoMaximo) / 100))).ToString().Replace(".", ",");
+                if(valorDescontoMax < this.PrecoUnitario)
+                return GetValorFormatado(valor);
                 return "";
             }
             set
