@@ -3,6 +3,7 @@ namespace WeltaVio.Dominio.Views
     using System;
     using WeltaVio.Dominio.Util.Attributes;
     using System.ComponentModel;
+    using WeltaVio.Dominio.ModelosTabelas;
 
     [DisplayName]
     [ClasseTabela("Relação de vendas a prazo recebidas em pos")]
@@ -61,8 +62,8 @@ namespace WeltaVio.Dominio.Views
         {
             get
             {
-                if (MeioPagamento == 5) return "Débito";
-                else if (MeioPagamento == 6) return "Crédito";
+                if (MeioPagamento == (int)FormaPagamentoEnum.POS_DEBITO) return "Débito";
+                else if (MeioPagamento == (int)FormaPagamentoEnum.POS_CREDITO) return "Crédito";
                 else return "";
             }
         }
