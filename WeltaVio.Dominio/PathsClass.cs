@@ -7,18 +7,18 @@ namespace WeltaVio.Dominio
     {
         public static string GetDiretorioExecutavel()
         {
-            return Directory.GetCurrentDirectory();
+            return Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
         }
 
         public static string GetDiretorioFotosClientes()
         {
-            return Directory.GetCurrentDirectory() + "\\FotosClientes\\";
+            return GetDiretorioExecutavel() + "\\FotosClientes\\";
         }
 
 
         public static string GetPathExecutavelCompleto()
         {
-            return Directory.GetCurrentDirectory();
+            return GetDiretorioExecutavel();
         } //exemplo: c:\documents\myapp\bin
 
         public static string GetDesktop()

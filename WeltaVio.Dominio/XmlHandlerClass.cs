@@ -122,20 +122,20 @@ namespace WeltaVio.Dominio
             {
                 try
                 {
-                    XDocument.Load(PathsClass.GetDiretorioExecutavel() + "\\WeltaVio.Sistema.exe.config");
-                    doc.Save(PathsClass.GetDiretorioExecutavel() + "\\WeltaVio.Sistema.exe.config");
+                    XDocument.Load(PathsClass.GetPathExecutavelCompleto().Replace("vshost.", "") + ".config");
+                    doc.Save(PathsClass.GetPathExecutavelCompleto().Replace("vshost.", "") + ".config");
                 }
                 catch (Exception)
                 {
                     try
                     {
-                        XDocument.Load(PathsClass.GetDiretorioExecutavel() + "\\WELTAVIO.exe.config");
-                        doc.Save(PathsClass.GetDiretorioExecutavel() + "\\WELTAVIO.exe.config");
+                        XDocument.Load(PathsClass.GetDiretorioExecutavel() + "\\WeltaVio.Sistema.exe.config");
+                        doc.Save(PathsClass.GetDiretorioExecutavel() + "\\WeltaVio.Sistema.exe.config");
                     }
                     catch
                     {
-                            XDocument.Load(PathsClass.GetPathExecutavelCompleto().Replace("vshost.", "") + ".config");
-                        doc.Save(PathsClass.GetPathExecutavelCompleto().Replace("vshost.", "") + ".config");
+                            XDocument.Load(PathsClass.GetDiretorioExecutavel() + "\\WELTAVIO.exe.config");
+                        doc.Save(PathsClass.GetDiretorioExecutavel() + "\\WELTAVIO.exe.config");
                     }
                 }
             }

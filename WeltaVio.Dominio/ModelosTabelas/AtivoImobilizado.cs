@@ -108,7 +108,7 @@ namespace WeltaVio.Dominio.ModelosTabelas {
                     erro = Validadores.ValidaCampoStringVazio(ChaveNfe);
 
                     if (erro == null) {
-                        if (!Regex.IsMatch(ChaveNfe, "[0-9]{44}"))
+                        if (!Regex.IsMatch(ChaveNfe, "^[0-9]{44}$"))
                         erro = "Chave NFe inválida";
                     }
                     break;

@@ -62,6 +62,9 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 case "ProdutoFk":
                     error = Validadores.Objeto(ProdutoFk);
                     break;
+                case "Ean":
+                    error = Validadores.ValidaCampoStringVazio(Ean);
+                    break;
                 default:
                     Debug.Fail("Unexpected property being validated on Model: " + propertyName);
                     break;

@@ -7,7 +7,7 @@ using WeltaVio.Dominio.Util.Attributes;
 namespace WeltaVio.Dominio.ModelosTabelas
 {
     [DataContract]
-    [KnownType(typeof(BulaDefinicaoPrincipio))]
+    [KnownType(typeof(BulaIndicacaoPorPrincipio))]
     [ClasseTabela("BulaIndicacaoPorPrincipio")]
     public class BulaIndicacaoPorPrincipio : Entidade, IDataErrorInfo
     {

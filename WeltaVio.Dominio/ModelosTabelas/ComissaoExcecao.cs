@@ -107,7 +107,7 @@ namespace WeltaVio.Dominio.ModelosTabelas {
                     break;
                 case "NomeTipoVenda":
                 case "ProdutoFk":
-                    Validadores.Objeto(ProdutoFk);
+                    erro = Validadores.Objeto(ProdutoFk);
                     break;
                 case "TipoVenda":
                 case "DrogariaFk":

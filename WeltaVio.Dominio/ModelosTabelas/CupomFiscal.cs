@@ -307,7 +307,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
 					return ValorProdutos;
 				if (Acrescimo > 0)
 				{
-					valorGrid += Acrescimo - diferenca;
+					valorGrid += Acrescimo;
 				}
 				return valorGrid;
 			}

@@ -184,7 +184,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 case "ProdutoFk":
                     result = Validadores.Objeto(ProdutoFk);
                     break;
-                case "DrogariaFk":
+                case "DrogariaId":
                     result = Validadores.Objeto(DrogariaId);
                     break;
                 case "PercentualVenda":

@@ -53,6 +53,9 @@ namespace WeltaVio.Dominio.ModelosTabelas
             string mensagemErro = null;
             switch (propertyName)
             {
+                case "Lote":
+                    mensagemErro = Validadores.ValidaCampoStringVazio(Lote);
+                    break;
                 case "DataFabricacao":
                     mensagemErro = Validadores.ValidaCampoData(DataFabricacao);
 

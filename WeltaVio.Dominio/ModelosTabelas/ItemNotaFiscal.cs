@@ -498,7 +498,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
             set
             {
                 _tamanhoCampoPrecoFabrica = value;
-                RaisePropertyChanged("IcmsBcGrid");
+                RaisePropertyChanged("TamanhoCampoPrecoFabrica");
             }
         }
 

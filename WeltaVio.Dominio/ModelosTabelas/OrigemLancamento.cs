@@ -150,7 +150,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
         {
             get
             {
-                return (this.Lancamentos != null && this.Lancamentos.Where(n => n.StatusLancamento == StatusLancamentoEnum.PAGO).Sum(n => n.Valor) != this.ValorTotal
+                return (this.Lancamentos != null && this.Lancamentos.Where(n => n.StatusLancamento == StatusLancamentoEnum.PAGO || n.StatusLancamento == StatusLancamentoEnum.PAGO_1).Sum(n => n.Valor) != this.ValorTotal
                 && this.NumeroParcelas == this.NumeroParcelasPagas) && this.StatusOrigemLancamento != StatusLancamentoEnum.PAGO ? "Dramerel" : "Não";
             }
         }
@@ -206,9 +206,9 @@ namespace WeltaVio.Dominio.ModelosTabelas
                 string msg = "";
 
                 if (this.Lancamentos.Count == 1)
-                    msg = "Foi paga " + this.Lancamentos.Count(l => l.StatusLancamento == StatusLancamentoEnum.PAGO) + " de um total de " + this.Lancamentos.Count;
+                    msg = "Foi paga " + this.Lancamentos.Count(l => l.StatusLancamento == StatusLancamentoEnum.PAGO || l.StatusLancamento == StatusLancamentoEnum.PAGO_1) + " de um total de " + this.Lancamentos.Count;
                 else
-                    msg = "Foram pagas " + this.Lancamentos.Count(l => l.StatusLancamento == StatusLancamentoEnum.PAGO) + " de um total de  " + this.Lancamentos.Count;
+                    msg = "Foram pagas " + this.Lancamentos.Count(l => l.StatusLancamento == StatusLancamentoEnum.PAGO || l.StatusLancamento == StatusLancamentoEnum.PAGO_1) + " de um total de  " + this.Lancamentos.Count;
 
                 return msg;
             }

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using WeltaVio.Dominio.Atributos;
 using System.Diagnostics;
+using System.Globalization;
 using WeltaVio.Dominio.Util;
 
 namespace WeltaVio.Dominio.ModelosTabelas
@@ -181,7 +182,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
                     }
                     if (valor.Split(',')[1].Length > 2)
                     {
-                        valorFormatado = "R$ " + valor.Split(',')[0] + "," + valor.Split(',')[1].Substring(0, 2);
+                        valorFormatado = "R$ " + Math.Round(decimal.Parse(valor.Replace(",", "."), CultureInfo.InvariantCulture), 2, MidpointRounding.ToEven).ToString("F2", CultureInfo.InvariantCulture).Replace(".", ",");
                         return valorFormatado;
                     }
                 }

@@ -248,7 +248,7 @@ namespace WeltaVio.Dominio.ModelosTabelas
 
                 case "Quantidade":
                 case "QuantidadeLimitada":
-                    error = Quantidade < 0 ? "Quantidade deve ser maior ou igual a zero" : null;
+                    error = (propertyName == "Quantidade" ? Quantidade : QuantidadeLimitada) < 0 ? "Quantidade deve ser maior ou igual a zero" : null;
                     break;
 
                 case "DrogariaId":

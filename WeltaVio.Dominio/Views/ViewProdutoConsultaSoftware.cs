@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using System.Linq;
 using WeltaVio.Dominio.Util.Attributes;
 using WeltaVio.Dominio.ModelosTabelas;
@@ -109,7 +110,7 @@ namespace WeltaVio.Dominio.Views
                 }
                 if (valor.Split(',')[1].Length > 2)
                 {
-                    newValue = "R$ " + valor.Split(',')[0] + "," + valor.Split(',')[1].Substring(0, 2);
+                    newValue = "R$ " + Math.Round(decimal.Parse(valor.Replace(",", "."), CultureInfo.InvariantCulture), 2, MidpointRounding.ToEven).ToString("F2", CultureInfo.InvariantCulture).Replace(".", ",");
                     return newValue;
                 }
             }
