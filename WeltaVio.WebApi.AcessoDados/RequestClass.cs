@@ -54,7 +54,9 @@ namespace WeltaVio.WebApi.AcessoDados
             {
                 if (ex.Response != null)
                 {
-                    string respon = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
+                    StreamReader reader = new StreamReader(ex.Response.GetResponseStream());
+                    string respon = reader.ReadToEnd();
+                    reader.Close();
                 }
                 throw ex;
             }
@@ -104,7 +106,9 @@ namespace WeltaVio.WebApi.AcessoDados
             {
                 if (ex.Response != null)
                 {
-                    string respon = new StreamReader(ex.Response.GetResponseStream()).ReadToEnd();
+                    StreamReader reader = new StreamReader(ex.Response.GetResponseStream());
+                    string respon = reader.ReadToEnd();
+                    reader.Close();
                 }
                 throw ex;
             }

@@ -203,6 +203,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                         if (somaItens > itemCashback.Restante)
                         {
                             somaCashbackUsado += itemCashback.Restante;
+                            somaItens -= itemCashback.Restante;
                         }
                         else
                         {
@@ -358,7 +359,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                         }
 
 
-                        promoAplicada = (_descontoCliente == "Desconto no produto");
+                        promoAplicada = promoSelecionada;
                     }
 
                     else
@@ -468,7 +469,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                 }
 
                 decimal porcentagem = promocaoCliente.PercentualFixo;
-                if (itens != null && _descontoCliente != "0")
+                if (itens != null && promoAplicada)
                 {
                     decimal total = 0;
                     foreach (ItemCupomFiscal itemCupomFiscal in itens)

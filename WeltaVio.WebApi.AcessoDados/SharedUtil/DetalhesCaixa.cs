@@ -129,7 +129,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                 //Para caso de cancelamento de produzida no dia que deve ser convertido em desconto verificar os lançamentos de quitacao
                                 if (dv.StatusLancamento == StatusLancamento.QuitacaoParcial.GetHashCode())
                                 {
-                                    if (dv.HistoricoLancamento.Contains("VALOR RETIRADO DO CAIXA PARA UTILIZAÇÃO NO TROCO DA ENTREGA"))
+                                    if (origem.TipoOrigemLancamento != TipoOrigemLancamento.Saida.GetHashCode() && dv.HistoricoLancamento.Contains("VALOR RETIRADO DO CAIXA PARA UTILIZAÇÃO NO TROCO DA ENTREGA"))
                                     {
                                         ValorRetiradoTrocoEntrega += dv.ValorTotal;
                                     }
@@ -196,7 +196,7 @@ namespace WeltaVio.WebApi.AcessoDados.SharedUtil
                                     }
                                     else
                                     {
-                                        ValorFinalPos -= dv.ValorTotal;
+                                        ValorFinalPos -= (dv.ValorTotal - dv.TaxaCartaoEmReais);
                                         if (dv.MeioPagamento == MeioPagamento.CartaoDebitoHelperPos.GetHashCode())
                                             ValorFinalPosDebito -= (dv.ValorTotal - dv.TaxaCartaoEmReais);
                                         else
